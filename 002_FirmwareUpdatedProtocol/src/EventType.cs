@@ -1,0 +1,11 @@
+namespace FirmwareUpdated.Protocol
+{
+    /// <summary>
+    /// Direction of a serial port change.
+    /// </summary>
+    public enum EventType
+    {
+        Insertion,
+        Removal
+    }
+}

@@ -1,0 +1,19 @@
+namespace FirmwareUpdated.Protocol.Requesting
+{
+    using Parsing;
+
+    internal class PingRequest : IRequestPacket
+    {
+        public string Request
+        {
+            get
+            {
+                // Produces ".id" followed by LF. The device answers with an "ID:" line.
+                var ret = string.Format(Globalization.FormatProvider,
+                                        ".id{0}",
+                                        Constants.RequestPacketEndToken);
+                return ret;
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using FM42XXConfigurator.Common;
+
+namespace FM42XXConfigurator.Protocol
+{
+    public enum ProfileReceivedResult
+    {
+        /// <summary>
+        /// Numeric values are fixed explicitly.
+        /// </summary>
+        Ok = 0,
+        Failed = 1,
+        NotReceived = 2
+    }
+}
