@@ -85,8 +85,7 @@ namespace Jalterex.Logging
 
         public static void Configure()
         {
-            // Plain concatenation, so this relies on BaseDirectory ending with a path separator.
-            String path = AppDomain.CurrentDomain.BaseDirectory + LOG_CONFIG_FILE;
+            String path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, LOG_CONFIG_FILE);
 
             if (File.Exists(path))
             {

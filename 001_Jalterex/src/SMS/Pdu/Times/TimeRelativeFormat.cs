@@ -1,5 +1,4 @@
 using System;
-using Jalterex.SMS.Pdu.Exceptions;
 
 namespace Jalterex.SMS.Pdu.Times
 {

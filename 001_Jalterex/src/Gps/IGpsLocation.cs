@@ -1,0 +1,10 @@
+namespace Jalterex.Gps
+{
+    public interface IGpsLocation
+    {
+        double Lat { get; set; }
+        double Long { get; set; }
+        int Alt { get; set; }
+        object Tag { get; set; }
+    }
+}
