@@ -40,6 +40,44 @@ namespace FM42XXConfigurator.Common
     }
 
     /// <summary>
+    /// The IO elements under the names the settings pages use. Each is the IOType of the same place,
+    /// which is also the IOId of its row in the IO table; the pages offer no element at 25 to 29.
+    /// </summary>
+    public enum ConfigurationItem
+    {
+        AnalogInput1 = IOType.AInput1,
+        AnalogInput2 = IOType.AInput2,
+        AnalogInput3 = IOType.AInput3,
+        AnalogInput4 = IOType.AInput4,
+        DigitalInput1 = IOType.DInput1,
+        DigitalInput2 = IOType.DInput2,
+        DigitalInput3 = IOType.DInput3,
+        DigitalInput4 = IOType.DInput4,
+        AccelerationEvent = IOType.AccelerationEvent,
+        DallasTemp0 = IOType.Dallas_0,
+        DallasIButton = IOType.iButton,
+        BatVoltage = IOType.BatteryVoltage,
+        BatLevel = IOType.BatteryLevel,
+        PowVoltage = IOType.PowerVoltage,
+        PCBTemp = IOType.PCBTemperature,
+        GPSPower = IOType.GPSPower,
+        FuelCount = IOType.FuelCounter,
+        GSMSignalStrength = IOType.GSMSignalStrength,
+        CurrentProfile = IOType.CurrentProfile,
+        Speed = IOType.Speed_KmPerHour,
+        Odometer = IOType.Odometer,
+        Movement = IOType.Movement,
+        DallasTemp1 = IOType.Dallas_1,
+        DallasTemp2 = IOType.Dallas_2,
+        OperatorCode = IOType.OperatorCode,
+        None = IOType.VehicleDistance,
+        None_26 = IOType.FuelConsumption,
+        None_27 = IOType.DashDisplay,
+        None_28 = IOType.RPM,
+        None_29 = IOType.EngineHour
+    }
+
+    /// <summary>
     /// Each value is a size keyed by name, not by the IOType number; None_25 to None_29 give size
     /// 0.
     /// </summary>
@@ -177,10 +215,14 @@ namespace FM42XXConfigurator.Common
         StartFromOldest
     }
 
+    /// <summary>
+    /// Where the temperature sensors are read from: Flash sends S:read_TSensor, Ram sends
+    /// S:get_TSensorRam.
+    /// </summary>
     public enum SensorsSource
     {
-        FLASH,
-        RAM
+        Flash,
+        Ram
     }
 
     /// <summary>
@@ -191,12 +233,12 @@ namespace FM42XXConfigurator.Common
         /// <summary>
         /// Data is valid and ok.
         /// </summary>
-        Ok,
+        OK,
 
         /// <summary>
         /// File is missing or syntax is incorrect.
         /// </summary>
-        FileNotValid,
+        Failed,
 
         /// <summary>
         /// No new sensors data.

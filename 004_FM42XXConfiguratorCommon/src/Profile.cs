@@ -397,5 +397,59 @@ namespace FM42XXConfigurator.Common
 		{
 			return false;
 		}
+
+		/// <summary>
+		/// Id of the profile that the set holds: the last Profile row, which ProfileParserStart adds
+		/// before the other sections are filled; 0 while there is none.
+		/// </summary>
+		public short CurrentProfileId
+		{
+			get { return this._Profile.Count > 0 ? this._Profile[this._Profile.Count - 1].ProfileId : (short)0; }
+		}
+
+		/// <summary>
+		/// Id of the current profile's ServerNum row, or the next free id while it has none, so the
+		/// ServerNum row and its Securenum rows get the same id.
+		/// </summary>
+		public int CurrentServerNumId
+		{
+			get
+			{
+				int next = 0;
+				foreach (ServerNumRow row in this.ServerNum.Rows)
+				{
+					if (row.ProfileId == this.CurrentProfileId)
+					{
+						return row.ServerNumId;
+					}
+					next = System.Math.Max(next, row.ServerNumId + 1);
+				}
+				return next;
+			}
+		}
+
+		/// <summary>
+		/// A CANConfigId that no CANConfig row uses yet.
+		/// </summary>
+		public int NewCANConfigId
+		{
+			get
+			{
+				int next = 0;
+				foreach (CANConfigRow row in this.CANConfig.Rows)
+				{
+					next = System.Math.Max(next, row.CANConfigId + 1);
+				}
+				return next;
+			}
+		}
+
+		/// <summary>
+		/// True once the set holds a profile.
+		/// </summary>
+		public bool HasData
+		{
+			get { return this._Profile.Count > 0; }
+		}
 	}
 }

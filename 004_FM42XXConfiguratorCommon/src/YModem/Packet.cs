@@ -1,4 +1,4 @@
-namespace FirmwareUpdated.Protocol.YModem
+namespace FM42XXConfigurator.Common.YModem
 {
     using System;
 
