@@ -71,6 +71,7 @@ namespace FM42XXConfigurator
             this.toolStripSeparator7 = new ToolStripSeparator();
             this.sensorsToolStripButton = new ToolStripButton();
             this.toolStripSeparator8 = new ToolStripSeparator();
+            this.sendFileToolStripButton = new ToolStripButton();
             this.mainPanel = new Panel();
             this.navigationListBox = new ListBox();
             this.menuStrip1 = new MenuStrip();
@@ -147,7 +148,8 @@ namespace FM42XXConfigurator
             this.getGlobalParametersToolStripButton,
             this.toolStripSeparator7,
             this.sensorsToolStripButton,
-            this.toolStripSeparator8});
+            this.toolStripSeparator8,
+            this.sendFileToolStripButton});
             this.mainToolStrip.Location = new System.Drawing.Point(0, 24);
             this.mainToolStrip.Name = "mainToolStrip";
             this.mainToolStrip.RenderMode = ToolStripRenderMode.Professional;
@@ -370,6 +372,14 @@ namespace FM42XXConfigurator
             // 
             this.toolStripSeparator8.Name = "toolStripSeparator8";
             this.toolStripSeparator8.Size = new System.Drawing.Size(6, 25);
+            // 
+            // sendFileToolStripButton
+            // 
+            this.sendFileToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+            this.sendFileToolStripButton.Name = "sendFileToolStripButton";
+            this.sendFileToolStripButton.Size = new System.Drawing.Size(60, 22);
+            this.sendFileToolStripButton.Text = "Send file...";
+            this.sendFileToolStripButton.Click += new System.EventHandler(this.sendFileToolStripButton_Click);
             // 
             // mainPanel
             // 
@@ -598,7 +608,7 @@ namespace FM42XXConfigurator
             this.profileInfoPanelUserControl.Name = "profileInfoPanelUserControl";
             this.profileInfoPanelUserControl.Profile = null;
             this.profileInfoPanelUserControl.Size = new System.Drawing.Size(1032, 30);
-            this.profileInfoPanelUserControl.Source = ProfileSourceType.None;
+            this.profileInfoPanelUserControl.Source = ProfileSourceType.NotLoaded;
             this.profileInfoPanelUserControl.TabIndex = 5;
             this.profileInfoPanelUserControl.Load += new System.EventHandler(this.profileInfoPanelUserControl_Load);
             // 
@@ -691,5 +701,6 @@ namespace FM42XXConfigurator
         private ToolStripSeparator toolStripSeparator7;
         private ToolStripButton sensorsToolStripButton;
         private ToolStripSeparator toolStripSeparator8;
+        private ToolStripButton sendFileToolStripButton;
     }
 }

@@ -306,7 +306,7 @@ namespace FM42XXConfigurator
             // The panel and config controls are detached before the port starts writing into
             // _profile and reattached in _port_ProfileReceived.
             profileInfoPanelUserControl.Profile = null;
-            profileInfoPanelUserControl.Source = ProfileSourceType.None;
+            profileInfoPanelUserControl.Source = ProfileSourceType.NotLoaded;
 
             ConfigControlManager.Instance.DropProfile();
 
@@ -886,8 +886,8 @@ namespace FM42XXConfigurator
                 {
                     MethodInvoker showResult = new MethodInvoker( () =>
                     {
-                        RtlAwareMessageBox.Show(Instance, Resources.ProfileReadErrorTitle,
-                            Resources.ProfileReadErrorDetails, MessageBoxButtons.OK,
+                        RtlAwareMessageBox.Show(Instance, Resources.ProfileReadErrorDetails,
+                            Resources.ProfileReadErrorTitle, MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
                     }
                     );
@@ -899,7 +899,7 @@ namespace FM42XXConfigurator
             {
                 MethodInvoker setFlashSource = new MethodInvoker( () =>
                         {
-                            profileInfoPanelUserControl.Source = ProfileSourceType.Flash;
+                            profileInfoPanelUserControl.Source = ProfileSourceType.Device;
                         } );
                 Invoke(setFlashSource);
             }
@@ -1236,7 +1236,7 @@ namespace FM42XXConfigurator
 
             SetStatusStripText( Resources.ReadingParameters );
             BeforeSerialPortAction();
-            _port.ReadSensors( SensorsSource.Actual );
+            _port.ReadSensors( SensorsSource.Ram );
         }
 
         private void ShowSensorsForm()

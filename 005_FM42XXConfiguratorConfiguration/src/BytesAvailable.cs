@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using FM42XXConfigurator.Configuration.Properties;
 using FM42XXConfigurator.Common;
-using FM42XXConfigurator.Common.Properties;
 using System.Collections.Generic;
 using System;
 namespace FM42XXConfigurator.Configuration

@@ -237,10 +237,10 @@ namespace FM42XXConfigurator.Configuration
                 IOEnableValue iv = (IOEnableValue)Enum.ToObject(typeof(IOEnableValue), dr["Enable"]);
                 switch (iv)
                 {
-                    case IOEnableValue.Never:
+                    case IOEnableValue.Disabled:
                         typeComboBox.Items.Add(string.Format("{0} : {1}", ioTypes[i].Value, ioTypes[i].Key));
                         break;
-                    case IOEnableValue.Always:
+                    case IOEnableValue.Enabled:
                         typeComboBox.Items.Add(string.Format("{0} : ({2}) {1}", ioTypes[i].Value, ioTypes[i].Key, Resources.Enabled));
                         break;
                     default:
@@ -337,10 +337,10 @@ namespace FM42XXConfigurator.Configuration
 
                 switch (iv)
                 {
-                    case IOEnableValue.Never:
+                    case IOEnableValue.Disabled:
                         typeComboBox.Items[sel] = (string.Format("{0} : {1}", ioTypes[sel].Value, ioTypes[sel].Key));
                         break;
-                    case IOEnableValue.Always:
+                    case IOEnableValue.Enabled:
                         typeComboBox.Items[sel] = (string.Format("{0} : ({2}) {1}", ioTypes[sel].Value, ioTypes[sel].Key, Resources.Enabled));
                         break;
                     default:
@@ -359,11 +359,11 @@ namespace FM42XXConfigurator.Configuration
                     {
                         DataRow dr = ((DataTable)_profile.IO).Select("IOId=" + ioTypes[i].Value)[0];
                         IOEnableValue ive = (IOEnableValue)Enum.ToObject(typeof(IOEnableValue), dr["Enable"]);
-                        if(ive==IOEnableValue.Always) 
+                        if(ive==IOEnableValue.Enabled) 
                         {
                             size += ioSize[ioTypes[i].Value];
                         }
-                        else if (ive!=IOEnableValue.Never)
+                        else if (ive!=IOEnableValue.Disabled)
                         {
                             // The slot index is parsed from the enum member name after the leading
                             // "CAN", e.g. a name such as CAN3 yields 3.

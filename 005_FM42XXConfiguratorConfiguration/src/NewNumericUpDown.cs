@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace FM42XXConfigurator.Configuration
@@ -18,6 +19,22 @@ namespace FM42XXConfigurator.Configuration
 				if (UserEdit)
 					this.OnValueChanged(new EventArgs());
 			};
+		}
+
+		/// <summary>
+		/// While the user types, the typed number (kept within Minimum and Maximum): Mono's
+		/// NumericUpDown.Value lags one keystroke behind the text.
+		/// </summary>
+		public new decimal Value
+		{
+			get
+			{
+				decimal value;
+				if (UserEdit && Decimal.TryParse(this.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out value))
+					return Math.Min(Math.Max(value, this.Minimum), this.Maximum);
+				return base.Value;
+			}
+			set { base.Value = value; }
 		}
 	}
 }

@@ -517,7 +517,7 @@ namespace FM42XXConfigurator.Protocol
 	
 	                                     // Whatever CollectResponses gathered before its end
 	                                     // marker or its timeout is passed on, even if it is
-	                                     // partial. FillProfile decides Ok, Failed or NotReceived.
+	                                     // partial. FillProfile decides Ok, Failed or NoReply.
 	                                     FillProfile( this.CollectResponses(), profile );
 	                                 }
 	                                 else
@@ -525,7 +525,7 @@ namespace FM42XXConfigurator.Protocol
 	                                     this.OnDeviceFound( false, this.PortName );
 	                                     // A failed ping reports both that the device was not
 	                                     // found and that no profile was received.
-	                                     this.OnProfileReceived(new ProfileReceivedEventArgs(ProfileReceivedResult.NotReceived));
+	                                     this.OnProfileReceived(new ProfileReceivedEventArgs(ProfileReceivedResult.NoReply));
 	                                 }
                                  }
                                  catch( Exception ex )
@@ -800,6 +800,8 @@ namespace FM42XXConfigurator.Protocol
                                     return;
                                  }
 
+                                 Version codeVersion = null;
+
                                  _isBusy = true;
                                  
                                  if ( Thread.CurrentThread.Name == null )
@@ -854,7 +856,9 @@ namespace FM42XXConfigurator.Protocol
 	
 	                                         if ((infoData & PeriodicInfoData.CodeVersion) == PeriodicInfoData.CodeVersion)
 	                                         {
-	                                             OnCodeVersionReceived(response.CodeVersion);
+	                                             // Raised below, once the port is free, because
+	                                             // its handler may start the next operation.
+	                                             codeVersion = response.CodeVersion;
 	                                         }
 	                                     }
 	                                     else
@@ -877,6 +881,11 @@ namespace FM42XXConfigurator.Protocol
                                  {
                                      Monitor.Exit( _port );
                                      _isBusy = false;
+                                 }
+
+                                 if( codeVersion != null )
+                                 {
+                                     OnCodeVersionReceived( codeVersion );
                                  }
                               };
 
@@ -2022,7 +2031,7 @@ namespace FM42XXConfigurator.Protocol
             ProfileReceivedEventArgs args = null;
             
             // Ok needs both markers and data. One marker alone, or no data, gives Failed.
-            // NotReceived is reached only when neither marker is present but the profile still
+            // NoReply is reached only when neither marker is present but the profile still
             // holds data. Every case sets args.
             if( firstPacket != false && lastPacket != false && profile.HasData )
             {
@@ -2034,7 +2043,7 @@ namespace FM42XXConfigurator.Protocol
             }
             else if( firstPacket == false && lastPacket == false )
             {
-                args = new ProfileReceivedEventArgs( ProfileReceivedResult.NotReceived );
+                args = new ProfileReceivedEventArgs( ProfileReceivedResult.NoReply );
             }
             
             OnProfileReceived( args );

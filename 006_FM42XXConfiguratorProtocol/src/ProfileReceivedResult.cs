@@ -9,6 +9,6 @@ namespace FM42XXConfigurator.Protocol
         /// </summary>
         Ok = 0,
         Failed = 1,
-        NotReceived = 2
+        NoReply = 2
     }
 }

@@ -35,7 +35,7 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 				var lbMin = new Label();
 				lbMin.Text = Resources.Min;
 				lbMin.AutoSize = true;
-				var nupMin = new NumericUpDown();
+				var nupMin = new NewNumericUpDown();
 				nupMin.Minimum = 0;
 				nupMin.Maximum = 65534;
 				nupMin.Width = 60;
@@ -52,7 +52,7 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 				var lbMax = new Label();
 				lbMax.Text = Resources.Max;
 				lbMax.AutoSize = true;
-				var nupMax = new NumericUpDown();
+				var nupMax = new NewNumericUpDown();
 				nupMax.Minimum = 0;
 				nupMax.Maximum = 65534;
 				nupMax.Width = 60;

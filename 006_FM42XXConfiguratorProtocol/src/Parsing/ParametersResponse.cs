@@ -83,11 +83,11 @@ namespace FM42XXConfigurator.Protocol.Parsing
                 // The regex admits only 0 or 1 here, so byte.Parse cannot fail on this group.
                 row.RecordSearch = byte.Parse(_match.Groups["recordSearch"].Value);
                 row.SIM_PIN = _match.Groups["simPin"].Value;
-                row.columnAxlRange = byte.Parse(_match.Groups["axlRange"].Value);
+                row.AxlRange = byte.Parse(_match.Groups["axlRange"].Value);
                 uint columnAinRange;
                 if (uint.TryParse(_match.Groups["ainRange"].Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out columnAinRange))
                 {
-                    row.columnAinRange = columnAinRange;
+                    row.AinRange = columnAinRange;
                 }
                 // Up to eight digits always fit in a uint, but an empty capture makes uint.Parse
                 // throw a FormatException out of the constructor.

@@ -46,9 +46,9 @@ namespace FM42XXConfigurator.Protocol.Parsing
                 }
             }
 
-            // The response is valid only when exactly nine lines matched. Fewer lines, or a
-            // repeated confirmation that pushes the count past nine, both make it invalid.
-            _isValid = success == 9;
+            // The response is valid only when exactly eleven lines matched, one for each name
+            // above. Fewer lines, or a repeated confirmation, both make it invalid.
+            _isValid = success == 11;
         }
 
         /// <summary>

@@ -17,9 +17,8 @@ namespace FM42XXConfigurator.Protocol.Requesting
         {
             // Only the first row is sent. If the Parameters table is empty, this throws.
             GlobalParameters.ParametersRow row = parameters.Parameters[0];
-            // Index {0} is the request end token, so every line ends with it. The key names here
-            // are PingFilterEnable and UnicodeFilterEnable, while ParametersResponse reads
-            // PingFilter and UnicodeFilter.
+            // Index {0} is the request end token, so every line ends with it. The keys are the
+            // ones ParametersResponse reads back.
             _request = string.Format(
                 "S:PrChOnEvent:{1}{0}" +
                 "S:Voice:{2},{3}{0}" +
@@ -29,8 +28,8 @@ namespace FM42XXConfigurator.Protocol.Requesting
                 "S:AxlRange:{8}{0}" +
                 "S:AinRange:{9}{0}" +
                 "S:RecRefreshTmo:{10}{0}" +
-                "S:PingFilterEnable:{11}{0}" +
-                "S:UnicodeFilterEnable:{12}{0}" +
+                "S:PingFilter:{11}{0}" +
+                "S:UnicodeFilter:{12}{0}" +
                 "S:DummyByte:{13}{0}" +
                 "S:FMIEnableDrvPass:{14}{0}" +
                 "S:FMIEnableMultDrivers:{15}{0}" +
@@ -43,8 +42,8 @@ namespace FM42XXConfigurator.Protocol.Requesting
                 row.CallTrigger,
                 row.RecordSearch,
                 row.SIM_PIN,
-                row.columnAxlRange,
-                row.columnAinRange,
+                row.AxlRange,
+                row.AinRange,
                 row.REC_REFR_TMO,
                 row.PingFilterEnable,
                 row.UnicodeFilterEnable,

@@ -18,10 +18,10 @@ namespace FM42XXConfigurator.Protocol.Requesting {
         public string Request {
             get {
                 switch (source) {
-                    case SensorsSource.realTime:
+                    case SensorsSource.Flash:
                         return string.Format(Globalization.FormatProvider,
                             "S:read_TSensor{0}", Constants.RequestPacketEndToken);
-                    case SensorsSource.fromTSensorRam:
+                    case SensorsSource.Ram:
                         return string.Format(Globalization.FormatProvider,
                             "S:get_TSensorRam{0}", Constants.RequestPacketEndToken);
                     // Any other source yields an empty request, so nothing is sent for it.

@@ -1,6 +1,6 @@
 using System;
 
-namespace FirmwareUpdated.Protocol
+namespace FM42XXConfigurator.Protocol
 {
     /// <summary>
     /// Carries the IMEI string exactly as parsed from the device reply.

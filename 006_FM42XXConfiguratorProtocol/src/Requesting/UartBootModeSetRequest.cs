@@ -1,4 +1,4 @@
-namespace FirmwareUpdated.Protocol.Requesting
+namespace FM42XXConfigurator.Protocol.Requesting
 {
     using Parsing;
 

@@ -1,7 +1,7 @@
 using System.IO.Ports;
 using System.Text;
 
-namespace FirmwareUpdated.Protocol
+namespace FM42XXConfigurator.Protocol
 {
     /// <summary>
     /// Timeouts are in milliseconds.
