@@ -12,4 +12,4 @@ socat pty,raw,echo=0,link="$FM42XX_SILENT_PORT" pty,raw,echo=0 &
 SILENT=$!
 trap 'kill "$(cat stubs/FM42XXDevice/bin/ttyFM42XX.pid)" $SILENT; rm -rf "$TMP"' EXIT
 for i in $(seq 50); do [ -e "$FM42XX_SILENT_PORT" ] && break; sleep 0.1; done
-LD_PRELOAD="$PWD/stubs/FM42XXDevice/bin/ptyshim.so" xvfb-run -a dotnet test FM42XXConfigurator.slnx --no-build
+LD_PRELOAD="$PWD/stubs/FM42XXDevice/bin/ptyshim.so" xvfb-run -a -s "-screen 0 1280x1024x24" dotnet test FM42XXConfigurator.slnx --no-build

@@ -58,9 +58,14 @@ namespace FM42XXConfigurator
                 _log.Debug( "Creating MainForm." );
             }
 
+            // Read before InitializeComponent: its ClientSize and autoscaling raise Resize, whose
+            // handler would store the designer size over the saved one.
+            Size savedSize = new Size(Settings.Default.MainFormWidth, Settings.Default.MainFormHeight);
             InitializeComponent();
 
-            this.Size = new Size(Settings.Default.MainFormWidth, Settings.Default.MainFormHeight);
+            this.Size = savedSize;
+            // Without Manual the saved location is ignored and the default location is used.
+            this.StartPosition = FormStartPosition.Manual;
             this.Location = Settings.Default.MainFormLocation;
             // Screens whose working area is at most 1024 pixels wide start maximized, since the
             // default client width is 1032. A 1024x768 screen starts maximized; 1280x1024 uses the
