@@ -23,16 +23,11 @@ namespace FM42XXConfigurator.Tests
     [Collection("GpsSerialPort")]
     public class ProgramTests
     {
-        private static readonly String DevicePort = Environment.GetEnvironmentVariable("FM42XX_PORT") ?? "/dev/ttyUSB42";
         private static readonly ResourceManager Texts = new ResourceManager("FM42XXConfigurator.Properties.Resources", typeof(MainForm).Assembly);
 
         private static GpsSerialPort UseDevice()
         {
-            GpsSerialPort port = GpsSerialPort.Instance;
-            port.Close();
-            port.PortName = DevicePort;
-            Assert.True(port.Open(), "Cannot open " + DevicePort);
-            return port;
+            return ProtocolTests.Use(ProtocolTests.DevicePort);
         }
 
         private static T Field<T>(object owner, String name)

@@ -24,11 +24,11 @@ namespace FM42XXConfigurator.Tests
     [Collection("GpsSerialPort")]
     public class ProtocolTests
     {
-        private static readonly String DevicePort = Environment.GetEnvironmentVariable("FM42XX_PORT") ?? "/dev/ttyUSB42";
+        internal static readonly String DevicePort = Environment.GetEnvironmentVariable("FM42XX_PORT") ?? "/dev/ttyUSB42";
         private static readonly String SilentPort = Environment.GetEnvironmentVariable("FM42XX_SILENT_PORT") ?? "/dev/ttyUSB43";
         private static readonly String FilesFolder = Environment.GetEnvironmentVariable("FM42XX_FILES") ?? Path.Combine(Path.GetTempPath(), "FM42XXDevice");
 
-        private static GpsSerialPort Use(String portName)
+        internal static GpsSerialPort Use(String portName)
         {
             GpsSerialPort port = GpsSerialPort.Instance;
             if (!port.IsOpen || port.PortName != portName)
