@@ -135,6 +135,14 @@ namespace FM42XXConfigurator.Tests
             profile.CANConfig[9].CAN_ID = 0x18FEF100;
             profile._Profile[0].Baudrate = 250;
             profile.SMovement[0].Movement = 1;
+            profile.Sys[0].PowerMode = 2;
+            profile.SIgnition[0].Ignition = 1;
+            profile.Geofence[0].Enable = true;
+            profile.Frame[2].ShapeType = 1;
+            profile.Frame[2].X2 = -10.5;
+            profile.GeofenceFrame_Hlp[19].ExitEvent = 1;
+            profile.Gsm[4].Max = 200;
+            profile.Gsm[4].PhoneNumber = "+3706111";
 
             SendProfile(2, profile);
             Profile received = new Profile();
@@ -142,7 +150,8 @@ namespace FM42XXConfigurator.Tests
 
             Assert.Equal(250u, received._Profile[0].Baudrate);
             foreach (String name in new String[] { "Accelerometer", "CANConfig", "Gprs", "Gps", "IO", "Operator", "OperatorCode", "SendWeekDay",
-                "SendDayTime", "SendDayTimeUnused", "SmsWeekDay", "SmsDayTime", "SmsDayTimeUnused", "SMovement", "ServerNum", "Securenum", "Sms" })
+                "SendDayTime", "SendDayTimeUnused", "SmsWeekDay", "SmsDayTime", "SmsDayTimeUnused", "SMovement", "ServerNum", "Securenum", "Sms",
+                "Sys", "SIgnition", "Geofence", "Frame", "GeofenceFrame_Hlp", "Gsm" })
             {
                 DataTable sent = profile.Tables[name];
                 DataTable read = received.Tables[name];
