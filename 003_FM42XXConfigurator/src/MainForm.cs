@@ -288,7 +288,7 @@ namespace FM42XXConfigurator
         }
 
         /// <summary>
-        /// Ignored while another port operation runs. The port fills _profile in place;
+        /// Ignored while another port operation runs. The port fills a new _profile;
         /// _port_ProfileReceived reports the outcome and restores the backup on failure.
         /// </summary>
         private void ReadProfileInternal( int profileNum )
@@ -315,6 +315,9 @@ namespace FM42XXConfigurator
 
             ConfigControlManager.Instance.DropProfile();
 
+            // Under Mono, bindings removed from the pages still react to the profile they were
+            // bound to, so that profile is left as it is and the port fills a new one.
+            _profile = new Profile();
             _port.ReadProfile( profileNum, _profile );
         }
 
@@ -409,7 +412,9 @@ namespace FM42XXConfigurator
             ConfigControlManager.Instance.DropProfile();
 
             // Profile is a DataSet, so this discards changes since the last AcceptChanges. The
-            // backup was copied first, so it still holds those edits.
+            // backup was copied first, so it still holds those edits. It is done on a copy: under
+            // Mono, bindings removed from the pages still read the rows of the profile they had.
+            _profile = (Profile) _profile.Copy();
             _profile.RejectChanges();
 
             using( FileDialog fileDialog = new OpenFileDialog() )
@@ -496,6 +501,8 @@ namespace FM42XXConfigurator
             profileInfoPanelUserControl.Profile = null;
             ConfigControlManager.Instance.DropProfile();
 
+            // On a copy, as in LoadProfileFromFile.
+            _profile = (Profile) _profile.Copy();
             _profile.RejectChanges();
 
             try

@@ -149,6 +149,30 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
+        public void GsmPageOpenedAfterLoadDefaultProfileShowsAndWritesTheLoadedProfile()
+        {
+            MainForm form = Start();
+            try
+            {
+                Call(form, "LoadDefaultProfile");
+                // Opened for the first time here: its controls are created now.
+                Field<ListBox>(form, "navigationListBox").SelectedIndex = 3;
+                Application.DoEvents();
+                GsmUserControl page = (GsmUserControl)Field<Panel>(form, "mainPanel").Controls[0];
+                NumericUpDown min = (NumericUpDown)Field<SpecificNumbersUserControl>(page, "specificNumbersUserControl").GetControlFromPosition(2, 0);
+
+                min.Value = 10;
+                ConfigControlManager.Instance.CommitData();
+
+                Assert.Equal((ushort)10, Field<Profile>(form, "_profile").Gsm[0].Min);
+            }
+            finally
+            {
+                Stop(form);
+            }
+        }
+
+        [Fact]
         public void GlobalParametersButtonReadsTheParametersWhenTheVersionsMatch()
         {
             GpsSerialPort port = UseDevice();
