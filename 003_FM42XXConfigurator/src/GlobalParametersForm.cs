@@ -1087,9 +1087,9 @@ namespace FM42XXConfigurator
             CleanupContent(sender as TextBox);
         }
         /// <summary>
-        /// Turns "+370 (6) 12-34" into "+37061234", and "1+2" into "12". Assigning Text raises
-        /// TextChanged again, but the cleaned string cleans to itself, so the second pass changes
-        /// nothing. MaxLength limits only typing, not this assignment.
+        /// Turns "+370 (6) 12-34" into "+37061234", and "1+2" into "12". Text is assigned only when
+        /// cleaning changed it, and the caret stays where the user was typing. MaxLength
+        /// limits only typing, not this assignment.
         /// </summary>
         private void CleanupContent(TextBox tbox)
         {
@@ -1102,7 +1102,12 @@ namespace FM42XXConfigurator
                 if (Array.IndexOf<char>(PHONE_NUMBER_SYMBOLS, s[i]) != -1)
                     cleaned.Append(s[i]);
             }
-            tbox.Text = cleaned.ToString();
+            if (cleaned.ToString() != s)
+            {
+                int caret = tbox.SelectionStart - (s.Length - cleaned.Length);
+                tbox.Text = cleaned.ToString();
+                tbox.SelectionStart = Math.Max(caret, 0);
+            }
         }
 
         #endregion

@@ -783,6 +783,15 @@ namespace FM42XXConfigurator
         }
 
         /// <summary>
+        /// Shows the program's name and version, as the title shows them.
+        /// </summary>
+        private void aboutToolStripMenuItem_Click( object sender, EventArgs e )
+        {
+            RtlAwareMessageBox.Show( this, Text, aboutToolStripMenuItem.Text.Replace( "&", String.Empty ),
+                MessageBoxButtons.OK, MessageBoxIcon.Information );
+        }
+
+        /// <summary>
         /// Wired to the "Flash no. 0" item of the Device menu; it reads slot 0.
         /// </summary>
         private void profileNo1ToolStripMenuItem_Click( object sender, EventArgs e )

@@ -72,7 +72,8 @@ namespace FM42XXConfigurator.Configuration
 		/// <summary>
 		/// Makes a binding of a NumericUpDown's Text to a number column work with formatting off:
 		/// the number is shown as text and as the control's Value (which the control falls back to
-		/// when its text is cleared), and text that is no number leaves the column as it was.
+		/// when its text is cleared), a typed number is kept within the control's Minimum and
+		/// Maximum, and text that is no number leaves the column as it was.
 		/// </summary>
 		public static void SetBindingHandlers(Binding binding)
 		{
@@ -103,13 +104,26 @@ namespace FM42XXConfigurator.Configuration
 			decimal value;
 			if (Decimal.TryParse(Convert.ToString(e.Value, CultureInfo.CurrentCulture), NumberStyles.Number, CultureInfo.CurrentCulture, out value))
 			{
+				NumericUpDown upDown = binding.Control as NumericUpDown;
+				if (upDown != null)
+				{
+					value = Math.Min(Math.Max(value, upDown.Minimum), upDown.Maximum);
+				}
 				e.Value = Convert.ChangeType(value, e.DesiredType, CultureInfo.CurrentCulture);
 			}
 			else
 			{
-				BindingManagerBase manager = binding.BindingManagerBase;
-				e.Value = manager.GetItemProperties().Find(binding.BindingMemberInfo.BindingField, true).GetValue(manager.Current);
+				e.Value = CurrentValue(binding);
 			}
+		}
+
+		/// <summary>
+		/// The value that the binding's column holds now.
+		/// </summary>
+		internal static object CurrentValue(Binding binding)
+		{
+			BindingManagerBase manager = binding.BindingManagerBase;
+			return manager.GetItemProperties().Find(binding.BindingMemberInfo.BindingField, true).GetValue(manager.Current);
 		}
 	}
 }

@@ -80,6 +80,14 @@ namespace FM42XXConfigurator.Configuration
 			}
 			if (this._frameBindingSource != null)
 			{
+				// The corner still being typed is written if the page accepts it.
+				foreach (TextBox textBox in new TextBox[] { this.x1TextBox, this.y1TextBox, this.x2TextBox, this.y2TextBox })
+				{
+					if (textBox == this.ActiveControl)
+					{
+						this.coordinateTextBox_Validating(textBox, new CancelEventArgs());
+					}
+				}
 				this._frameBindingSource.EndEdit();
 			}
 			if (this._frameHlpBindingSource != null)
@@ -100,10 +108,11 @@ namespace FM42XXConfigurator.Configuration
 			this.enableUserControl.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
 
 			this.shapeComboBox.DataBindings.Add("SelectedValue", this._frameBindingSource, "ShapeType", false, DataSourceUpdateMode.OnPropertyChanged);
-			this.x1TextBox.DataBindings.Add("Text", this._frameBindingSource, "X1", true, DataSourceUpdateMode.OnPropertyChanged);
-			this.y1TextBox.DataBindings.Add("Text", this._frameBindingSource, "Y1", true, DataSourceUpdateMode.OnPropertyChanged);
-			this.x2TextBox.DataBindings.Add("Text", this._frameBindingSource, "X2", true, DataSourceUpdateMode.OnPropertyChanged);
-			this.y2TextBox.DataBindings.Add("Text", this._frameBindingSource, "Y2", true, DataSourceUpdateMode.OnPropertyChanged);
+			// The corners are written by coordinateTextBox_Validating, once it accepts them.
+			this.x1TextBox.DataBindings.Add("Text", this._frameBindingSource, "X1", true, DataSourceUpdateMode.Never);
+			this.y1TextBox.DataBindings.Add("Text", this._frameBindingSource, "Y1", true, DataSourceUpdateMode.Never);
+			this.x2TextBox.DataBindings.Add("Text", this._frameBindingSource, "X2", true, DataSourceUpdateMode.Never);
+			this.y2TextBox.DataBindings.Add("Text", this._frameBindingSource, "Y2", true, DataSourceUpdateMode.Never);
 
 			// The list shows the frames in the order of their rows.
 			this.frameComboBox.Items.Clear();
@@ -173,8 +182,8 @@ namespace FM42XXConfigurator.Configuration
 		}
 
 		/// <summary>
-		/// Text that is no number or out of range keeps the focus. A frame whose first corner is
-		/// not below the second shows an error but does not.
+		/// Text that is no number or out of range keeps the focus and is not written to the frame.
+		/// A frame whose first corner is not below the second shows an error but is written.
 		/// </summary>
 		private void coordinateTextBox_Validating(object sender, CancelEventArgs e)
 		{
@@ -203,6 +212,10 @@ namespace FM42XXConfigurator.Configuration
 				error = Resources.Y2_Y1;
 
 			this.coordinateErrorProvider.SetError(textBox, error);
+			if (!e.Cancel && textBox.DataBindings.Count > 0)
+			{
+				textBox.DataBindings[0].WriteValue();
+			}
 		}
 
 		private void enableUserControl_SelectedIndexChanged(object sender, EventArgs e)

@@ -665,6 +665,7 @@ namespace FM42XXConfigurator.Configuration
             this.lLevelNumericUpDown.Name = "lLevelNumericUpDown";
             this.lLevelNumericUpDown.Size = new System.Drawing.Size(120, 20);
             this.lLevelNumericUpDown.TabIndex = 3;
+            this.lLevelNumericUpDown.Validating += new System.ComponentModel.CancelEventHandler(this.levelNumericUpDown_Validating);
             // 
             // label1
             // 
@@ -709,6 +710,7 @@ namespace FM42XXConfigurator.Configuration
             this.hlevelNumericUpDown.Name = "hlevelNumericUpDown";
             this.hlevelNumericUpDown.Size = new System.Drawing.Size(120, 20);
             this.hlevelNumericUpDown.TabIndex = 2;
+            this.hlevelNumericUpDown.Validating += new System.ComponentModel.CancelEventHandler(this.levelNumericUpDown_Validating);
             // 
             // label3
             // 

@@ -482,9 +482,10 @@ namespace FM42XXConfigurator.Configuration
 
 		private void opDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
-			// Format and null errors are swallowed because CellValidating already flags them. Any
-			// other exception is rethrown.
-			if ((e.Exception != null) && !(e.Exception is FormatException) && !(e.Exception is System.Data.NoNullAllowedException))
+			// Format and null errors are swallowed because CellValidating already flags them; so
+			// is a type converter's parse error that wraps a FormatException (Mono parses the cell
+			// before CellValidating runs). Any other exception is rethrown.
+			if ((e.Exception != null) && !(e.Exception is FormatException) && !(e.Exception.InnerException is FormatException) && !(e.Exception is System.Data.NoNullAllowedException))
 				e.ThrowException = true;
 		}
 		#endregion

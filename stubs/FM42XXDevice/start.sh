@@ -24,7 +24,11 @@ EXE="$HERE/bin/Debug/net48/FM42XXDevice.exe"
 
 NAME="$(basename "$PORT")"
 [ -L "$PORT" ] && rm -f "$PORT"
-nohup socat pty,raw,echo=0,link="$PORT" EXEC:"mono $EXE --files $FILES $*" >"$HERE/bin/$NAME.log" 2>&1 &
+# Commas separate socat's options, so those in the stand-in's command line are escaped (a comma
+# given already escaped, as socat wants it, is taken as well).
+ARGS="--files $FILES $*"
+ARGS="${ARGS//\\,/,}"
+nohup socat pty,raw,echo=0,link="$PORT" EXEC:"mono $EXE ${ARGS//,/\\,}" >"$HERE/bin/$NAME.log" 2>&1 &
 echo $! >"$HERE/bin/$NAME.pid"
 for i in $(seq 50); do [ -e "$PORT" ] && break; sleep 0.1; done
 [ -e "$PORT" ] || { cat "$HERE/bin/$NAME.log" >&2; exit 1; }

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using FM42XXConfigurator.Common;
 using FM42XXConfigurator.Configuration;
@@ -44,6 +46,16 @@ namespace FM42XXConfigurator.Tests
             return (T)page.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// Raises the control's Validating, as leaving it does; true when the page keeps the focus.
+        /// </summary>
+        private static bool Leave(Control control)
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+            return e.Cancel;
+        }
+
         private static string Number(object value)
         {
             return Convert.ToString(value, CultureInfo.CurrentCulture);
@@ -71,14 +83,16 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
-        public void TextThatIsNoNumberLeavesTheColumnAsItWas()
+        public void TypedNumberIsKeptInTheControlRangeAndTextThatIsNoNumberLeavesTheColumnAsItWas()
         {
             profile.SMovement[0].Movement = 4;
             SystemUserControl page = Show<SystemUserControl>();
 
             Find<NumericUpDown>(page, "movementNumericUpDown").Text = "x";
+            Find<NumericUpDown>(page, "powerModeNumericUpDown").Text = "300";
             page.EndEdit();
             Assert.Equal(4, profile.SMovement[0].Movement);
+            Assert.Equal(9, profile.Sys[0].PowerMode);
         }
 
         [Fact]
@@ -113,6 +127,22 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
+        public void GeofenceCornerIsWrittenOnlyWhenThePageAcceptsIt()
+        {
+            GeofenceUserControl page = Show<GeofenceUserControl>();
+            TextBox x2 = Find<TextBox>(page, "x2TextBox");
+
+            x2.Text = Number(50);
+            Assert.False(Leave(x2));
+            Assert.Equal(50, profile.Frame[0].X2);
+
+            x2.Text = Number(200);
+            Assert.True(Leave(x2));
+            page.EndEdit();
+            Assert.Equal(50, profile.Frame[0].X2);
+        }
+
+        [Fact]
         public void GsmPageShowsAndWritesItsTables()
         {
             profile.ServerNum[0].ServerPhoneNum = "+37060000000";
@@ -122,6 +152,20 @@ namespace FM42XXConfigurator.Tests
             Find<SpecificNumbersUserControl>(page, "specificNumbersUserControl").GetControlFromPosition(6, 4).Text = "123";
             page.EndEdit();
             Assert.Equal("123", profile.Gsm[4].PhoneNumber);
+        }
+
+        [Fact]
+        public void CharactersCleanedOutOfATypedPhoneNumberLeaveTheRestInOrder()
+        {
+            GsmUserControl page = Show<GsmUserControl>();
+            TextBox number = (TextBox)Find<SpecificNumbersUserControl>(page, "specificNumbersUserControl").GetControlFromPosition(6, 0);
+
+            foreach (char typed in "86a2b2x")
+            {
+                number.SelectedText = typed.ToString();
+            }
+            page.EndEdit();
+            Assert.Equal("8622", profile.Gsm[0].PhoneNumber);
         }
 
         [Fact]
@@ -183,6 +227,47 @@ namespace FM42XXConfigurator.Tests
             Find<NumericUpDown>(page, "avgNumericUpDown").Text = "7";
             page.EndEdit();
             Assert.Equal(7, profile.IO[3].AvgCounter);
+        }
+
+        [Fact]
+        public void CanIdTextThatIsNoHexByteLeavesTheIdAsItWas()
+        {
+            IOUserControl page = Show<IOUserControl>();
+            CANUserControl can = Find<CANUserControl>(page, "canUserControl");
+            MaskedTextBox idByte = ((MaskedTextBox[])typeof(CANUserControl).GetField("CANIdTextBoxes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(can))[0];
+            uint id = profile.CANConfig[0].CAN_ID;
+
+            idByte.Text = "Z";
+            page.EndEdit();
+            Assert.Equal(id, profile.CANConfig[0].CAN_ID);
+        }
+
+        [Fact]
+        public void IOLowLevelAboveTheHighLevelIsRefused()
+        {
+            IOUserControl page = Show<IOUserControl>();
+            Find<NumericUpDown>(page, "hlevelNumericUpDown").Text = "500";
+            NumericUpDown low = Find<NumericUpDown>(page, "lLevelNumericUpDown");
+
+            low.Text = "600";
+            Assert.True(Leave(low));
+            low.Text = "400";
+            Assert.False(Leave(low));
+        }
+
+        [Fact]
+        public void OperatorCodeThatIsNoNumberIsRefused()
+        {
+            OperatorUserControl page = Show<OperatorUserControl>();
+            DataGridView grid = Find<DataGridView>(page, "opDataGridView");
+            uint code = profile.OperatorCode[0].Code;
+
+            grid.CurrentCell = grid[1, 0];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "abc";
+            grid.NotifyCurrentCellDirty(true);
+            Assert.False(grid.EndEdit());
+            Assert.Equal(code, profile.OperatorCode[0].Code);
         }
 
         [Fact]

@@ -247,6 +247,25 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
+        public void CallNumberTypedWithSpacesAndDashesKeepsItsDigitsInOrder()
+        {
+            using (GlobalParametersForm form = new GlobalParametersForm(GlobalParameters.Default))
+            {
+                form.Show();
+                TextBox number = Field<TextBox>(form, "callNumberTextBox");
+                number.Text = String.Empty;
+
+                foreach (char typed in "+370 612-34567")
+                {
+                    number.SelectedText = typed.ToString();
+                }
+                Assert.Equal("+37061234567", number.Text);
+                // Only the Close button takes the form's handlers off the port.
+                Field<Button>(form, "closeButton").PerformClick();
+            }
+        }
+
+        [Fact]
         public void GlobalParametersFormWritesTheDefaultsAndSetsUpTheModem()
         {
             GpsSerialPort port = UseDevice();

@@ -228,12 +228,13 @@ namespace FM42XXConfigurator.Configuration.ControlsEx {
                             return;
                         e.Value = ((byte)e.Value).ToString(@"X2");
                     });
-                    // Reads the hex text back into a byte, e.g. "1A" → 26. The text must fit in a
-                    // byte, up to "FF".
+                    // Reads the hex text back into a byte, e.g. "1A" → 26. Text that is no hex
+                    // byte (empty, or a letter that TextChanged removes) leaves the column as it was.
                     binding.Parse += ((sender, e) => {
                         if (e.DesiredType != typeof(byte) && e.Value.GetType() != typeof(string))
                             return;
-                        e.Value = Byte.Parse(e.Value.ToString(), NumberStyles.HexNumber);
+                        byte value;
+                        e.Value = Byte.TryParse(e.Value.ToString(), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : ConfigurationPanelUserControl.CurrentValue((Binding)sender);
                     });
 
                     binding = MaskIdTextBoxes[i].DataBindings.Add(@"Text", _CANConfigBindingSource, @"Mask_ID_Byte_" + i);
@@ -246,7 +247,8 @@ namespace FM42XXConfigurator.Configuration.ControlsEx {
                     binding.Parse += ((sender, e) => {
                         if (e.DesiredType != typeof(byte) && e.Value.GetType() != typeof(string))
                             return;
-                        e.Value = Byte.Parse(e.Value.ToString(), NumberStyles.HexNumber);
+                        byte value;
+                        e.Value = Byte.TryParse(e.Value.ToString(), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value) ? value : ConfigurationPanelUserControl.CurrentValue((Binding)sender);
                     });
                 }
                 #endregion

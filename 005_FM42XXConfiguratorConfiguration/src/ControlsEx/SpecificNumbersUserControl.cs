@@ -120,9 +120,14 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 					sb.Append(ret[i]);
 				}
 			}
-			// Writing Text raises TextChanged again. The second pass finds nothing to strip and
-			// leaves the text as it is.
-			tbox.Text = sb.ToString();
+			// Text is written only when a character was removed, and the caret stays where the
+			// user was typing.
+			if (sb.ToString() != ret)
+			{
+				int caret = tbox.SelectionStart - (ret.Length - sb.Length);
+				tbox.Text = sb.ToString();
+				tbox.SelectionStart = Math.Max(caret, 0);
+			}
 		}
 
 	}
