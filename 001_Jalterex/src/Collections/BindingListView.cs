@@ -8,8 +8,8 @@ using System.Reflection;
 namespace Jalterex.Collections
 {
     /// <summary>
-    /// m_Original keeps every item ever added, so removing a filter restores the full list; items
-    /// removed through RemoveItem are not taken out of it.
+    /// m_Original keeps every item added and not removed, so removing a filter restores the full
+    /// list.
     /// </summary>
     public class BindingListView<T> : BindingList<T>, IBindingListView
     {
@@ -27,6 +27,7 @@ namespace Jalterex.Collections
         }
         protected override void RemoveItem(int index)
         {
+            m_Original.Remove(Items[index]);
             base.RemoveItem(index);
         }
         protected override void SetItem(int index, T item)
@@ -219,11 +220,12 @@ namespace Jalterex.Collections
             string[] args = ((IBindingListView)this).Filter.Split(' ');
 
             PropertyInfo prop = value.GetType().GetProperty(args[0]);
-            string val = prop.GetValue(value, null).ToString();
+            string val = Convert.ToString(prop.GetValue(value, null));
 
             // Numeric properties are compared as doubles with invariant parsing, so the value must
             // use '.' as the decimal sign.
-            if (prop.PropertyType == typeof(Int32) || prop.PropertyType == typeof(Int16) || prop.PropertyType == typeof(Double) || prop.PropertyType == typeof(Single) || prop.PropertyType == typeof(Byte))
+            if (prop.PropertyType == typeof(Int32) || prop.PropertyType == typeof(Int16) || prop.PropertyType == typeof(Double) || prop.PropertyType == typeof(Single) || prop.PropertyType == typeof(Byte)
+                || prop.PropertyType == typeof(Int64) || prop.PropertyType == typeof(Decimal) || prop.PropertyType == typeof(UInt16) || prop.PropertyType == typeof(UInt32) || prop.PropertyType == typeof(UInt64) || prop.PropertyType == typeof(SByte))
             {
                 return NumCompare(args[1], Convert.ToDouble(val, CultureInfo.InvariantCulture), Convert.ToDouble(args[2], CultureInfo.InvariantCulture));
             }

@@ -81,6 +81,10 @@ namespace Jalterex.Collections
         {
             int result;
 
+            if (xValue == null) // A null value sorts before any other
+            {
+                return yValue == null ? 0 : -1;
+            }
             // Only the x value's comparability is checked; the y value is passed as it is, so
             // mixed types may throw inside CompareTo.
             if (xValue is IComparable) // If values can be compared, compare them
@@ -94,7 +98,7 @@ namespace Jalterex.Collections
             else // Last object resource
             {
                 // Fallback ordering is the culture-sensitive comparison of the ToString texts.
-                result = xValue.ToString().CompareTo(yValue.ToString());
+                result = xValue.ToString().CompareTo(Convert.ToString(yValue));
             }
 
             return result;

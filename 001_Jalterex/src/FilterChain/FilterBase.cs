@@ -18,6 +18,11 @@ namespace Jalterex.FilterChain
 		/// </summary>
 		private FilterBase<T> _next;
 
+		/// <summary>
+		/// Set once the filter is registered; a filter belongs to one chain only.
+		/// </summary>
+		internal bool Chained;
+
 		/*--------------------------------------------------------------------------*/
 		/// <summary>
 		/// Executes current filter with given input and returns filtered output.
@@ -71,8 +76,8 @@ namespace Jalterex.FilterChain
 			// Else recursively pass input filter to next filter in chain.
 			else
 			{
-				// Appending walks the whole chain, so adding n filters costs O(n²). Registering a
-				// filter already in the chain makes a cycle, and ExecuteInternal then never ends.
+				// Appending walks the whole chain, so adding n filters costs O(n²). FilterPipeline
+				// refuses a filter already in a chain, which would make a cycle here.
 				_next.Register(filter);
 			}
 		}

@@ -39,6 +39,10 @@ namespace Jalterex.FilterChain
         if (fb == null)
             throw new ArgumentException("FilterPipeline.Register(IFilter<T>) requires FilterBase descendant.");
 
+        if (fb.Chained)
+            throw new ArgumentException("FilterPipeline.Register(IFilter<T>) filter is already registered in a chain.");
+        fb.Chained = true;
+
         if (_root == null)
         {
             _root = fb;

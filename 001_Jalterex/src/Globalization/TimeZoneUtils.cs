@@ -43,8 +43,8 @@ namespace Jalterex.Globalization
         }
 
         /// <summary>
-        /// Same as SplitToDays, but the pieces are timeSpan long; the first ends at target midnight
-        /// plus timeSpan.
+        /// Same as SplitToDays, but the pieces are timeSpan long; the first ends at the first
+        /// multiple of timeSpan after target midnight that lies after the start.
         /// </summary>
         public static List<KeyValuePair<DateTime, DateTime>> SplitToIntervalsFromTimeSpan(DateTime currentDateFrom, DateTime currentDateTo, TimeZoneInfo targetTimeZone, TimeSpan timeSpan)
         {
@@ -57,6 +57,8 @@ namespace Jalterex.Globalization
 
             var interval_start = startDay;
             var interval_end = endDate.Date > startDay.Date ? startDay.Date.Add(timeSpan) : endDate;
+            while (interval_end <= interval_start && interval_end < endDate)
+                interval_end = interval_end.Add(timeSpan) <= endDate ? interval_end.Add(timeSpan) : endDate;
             while (interval_start < interval_end && interval_end <= endDate)
             {                
                  ret.Add(new KeyValuePair<DateTime, DateTime>(

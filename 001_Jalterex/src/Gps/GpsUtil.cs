@@ -564,7 +564,7 @@ namespace Jalterex.Gps
             double angle1 = (point1.Lat - center.Lat) / (point1.Long - center.Long);
             double angle2 = (center.Lat - point2.Lat) / (center.Long - point2.Long);
 
-            double angle = Rad2Deg(Math.Tanh((angle2 - angle1) / (1 + angle1 * angle2)));
+            double angle = Rad2Deg(Math.Atan((angle2 - angle1) / (1 + angle1 * angle2)));
             return angle;
         }
 
@@ -605,7 +605,7 @@ namespace Jalterex.Gps
             // zero and yield infinity or NaN.
             double xIntersect = ((point1.Long * (point2.Lat - point1.Lat) / (point2.Long - point1.Long))
                - (point3.Long * (point4.Lat - point3.Lat) / (point4.Long - point3.Long))
-               + point1.Lat - point3.Lat);
+               + point3.Lat - point1.Lat);
 
             double divider = (((point2.Lat - point1.Lat) / (point2.Long - point1.Long))
                             - ((point4.Lat - point3.Lat) / (point4.Long - point3.Long)));

@@ -253,17 +253,19 @@ namespace Jalterex.Gps
                             }
 
 
-                            int.TryParse(formatPart, NumberStyles.Integer, CultureInfo.InvariantCulture, out placeType);
-                            fields = FindAll((PlaceFieldType)placeType);
+                            // A token that is not a type number, such as "s" or a bare "d",
+                            // lists no fields.
+                            fields = int.TryParse(formatPart, NumberStyles.Integer, CultureInfo.InvariantCulture, out placeType)
+                                ? FindAll((PlaceFieldType)placeType) : new Collection<PlaceField>();
 
                             foreach (PlaceField field in fields)
                             {
                                 //disregard fields with no name. Except for address
-                                if (field.Type == PlaceFieldType.Street || field.Type == PlaceFieldType.ZIP || field.Type == PlaceFieldType.Address || !Char.IsNumber(field.Name[0]))
+                                if (field.Type == PlaceFieldType.Street || field.Type == PlaceFieldType.ZIP || field.Type == PlaceFieldType.Address || (!string.IsNullOrEmpty(field.Name) && !Char.IsNumber(field.Name[0])))
                                 {
                                     // placeSb is reset for every token, so this delimiter only
                                     // separates values inside one token.
-                                    if (placeSb.Length > 0)
+                                    if (placeSb.Length > 0 && (!displayParent || field.Parent != null))
                                     {
                                         placeSb.Append(toStringDelimiter);
                                     }
@@ -396,7 +398,7 @@ namespace Jalterex.Gps
                     parts = retFormat.Split(new char[] { '&' }, StringSplitOptions.RemoveEmptyEntries);
                     if (parts.Length > 1)
                     {
-                        retFormat = parts[0];
+                        retFormat = retFormat.StartsWith("&") ? "&" + parts[0] : parts[0];
                         field = FindFirst((PlaceFieldType)int.Parse(parts[1], CultureInfo.InvariantCulture));
 
                         //if parent does not exsist delete whole block
@@ -505,15 +507,15 @@ namespace Jalterex.Gps
         }
 
         /// <summary>
-        /// "&amp;7", "7&amp;3" and "7" all give 7. int.Parse throws FormatException for anything
-        /// else, such as "7:d".
+        /// "&amp;7", "&amp;7&amp;3", "7&amp;3" and "7" all give 7. int.Parse throws FormatException
+        /// for anything else, such as "7:d".
         /// </summary>
         private static int typeFromFormatingString(string formatedTypeString)
         {
             int retVal = -1;
             if (formatedTypeString.StartsWith("&"))
             {
-                retVal = int.Parse(formatedTypeString.TrimStart(new char[] { '&' }), CultureInfo.InvariantCulture);
+                retVal = int.Parse(formatedTypeString.TrimStart(new char[] { '&' }).Split(new char[] { '&' })[0], CultureInfo.InvariantCulture);
             }
             else if (formatedTypeString.Contains("&"))
             {

@@ -34,12 +34,13 @@ namespace Jalterex.Json
                 else if (c == '\t') charList.Add("\\t");
                 else if (c == '\n') charList.Add("\\n");
                 else if (c == '\f') charList.Add("\\f");
-                else if (c == '\r') charList.Add("\\n");
+                else if (c == '\r') charList.Add("\\r");
                 else if (c == '"') charList.Add("\\" + c);
-                else if (c == ',') charList.Add("\\" + c);
+                else if (c == ',') charList.Add(c.ToString());
                 else if (c == '/') charList.Add("\\" + c);
                 else if (c == '\\') charList.Add("\\" + c);
                 else if (c > '\u001f') charList.Add(c.ToString());
+                else charList.Add("\\u" + ((int)c).ToString("x4"));
 
             }
 

@@ -20,7 +20,7 @@ namespace Jalterex.Localization
             get
             {
                 // The lookup runs once; after that DisplayNameValue holds the translated text
-                // rather than the resource key.
+                // rather than the resource key, or the key itself when it has no entry.
                 if (!localized)
                 {
                     localized = true;
@@ -28,7 +28,7 @@ namespace Jalterex.Localization
                     // The resource base name is built from the assembly name of the given type
                     // plus ResourceBaseName, "Properties.Resources" by default.
                     ResourceManager rm = new ResourceManager(a.GetName().Name + "." + resourceBaseName, a);
-                    DisplayNameValue = rm.GetString(DisplayNameValue);
+                    DisplayNameValue = rm.GetString(DisplayNameValue) ?? DisplayNameValue;
                 }
                 return base.DisplayName;
             }

@@ -13,14 +13,15 @@ namespace Jalterex.ScopedStorage
         /// </summary>
         public object this[string key]
         {
-            get { return Storage.ContainsKey(key) ? Storage[key] : null; }
+            get { lock (Storage) { return Storage.ContainsKey(key) ? Storage[key] : null; } }
             // Assigning to an existing key replaces its value; a null key throws from the
             // dictionary.
-            set { Storage[key] = value; }
+            set { lock (Storage) { Storage[key] = value; } }
         }
 
         /// <summary>
-        /// Static, so every instance shares one store for the whole application domain.
+        /// Static, so every instance shares one store for the whole application domain; locked on
+        /// each access, since several threads may use it at once.
         /// </summary>
         private static readonly IDictionary<string, object> Storage = new Dictionary<string, object>();
     }

@@ -52,6 +52,7 @@ namespace Jalterex.TachoData
             memoryReader = new EndianBinaryReader(EndianBitConverter.Little, memoryStream);
             bytesRead = 0;
             limitBytes = file.Length;
+            briefMemoryOverview = new Dictionary<string, string>();
 
             this.ParseTachoFromMemory_All();
 
@@ -216,7 +217,7 @@ namespace Jalterex.TachoData
             }
             catch
             {
-
+                throw;
             }
             return this.blocks;
         }
@@ -852,6 +853,9 @@ namespace Jalterex.TachoData
                         Console.WriteLine("activityDayDistance: " + GetInt16(reader.ReadBytes(2)) + " : " + actRecordNumber);
                     }
 
+                    int remainingActivityBytes = size - 4 - nOfRecords * 112;
+                    if (remainingActivityBytes > 0) reader.ReadBytes(remainingActivityBytes);
+
                     Console.WriteLine("-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*-*");
                 }
                 #endregion
@@ -929,12 +933,13 @@ namespace Jalterex.TachoData
                 #region #CurrentUsage
                 else if ((tagBytes[0] == 0x05)
                         && (tagBytes[1] == 0x07)
-                        && (tagPrefix == 0x00))
+                        && (tagPrefix == 0x00)
+                        && (size == 19))
                 {
                     int sessionOpenTime = GetInt32(reader.ReadBytes(4));
                     int sessionOpenVehicleRegNation = reader.ReadByte();
                     int sessionOpenVehicleRegNum = reader.ReadByte();
-                    reader.ReadBytes(14);
+                    reader.ReadBytes(13);
                     DateTime sOpenTime = epoch.AddSeconds((double)sessionOpenTime);
                 }
                 #endregion
@@ -1061,8 +1066,7 @@ namespace Jalterex.TachoData
                         && (tagBytes[1] == 0x22)
                         && (tagPrefix == 0x00))
                 {
-                    reader.ReadBytes(280);
-                    reader.ReadBytes(15);
+                    if (size > 0) reader.ReadBytes(size);
                 }
                 #endregion
 

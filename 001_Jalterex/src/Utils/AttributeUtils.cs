@@ -51,10 +51,9 @@ namespace Jalterex.Utils
             do
             {
                 attributes = new List<object>();
-                // GetCustomAttributes is called with inherit true at every level, so an inherited
-                // attribute can appear under both the base type and the derived type, and
-                // GetCustomAttributes then returns duplicates.
-                foreach (Object attribute in currentType.GetCustomAttributes(attributeType, true))
+                // Each level gives only its own attributes; the walk up the base types collects the
+                // inherited ones, so none appears twice.
+                foreach (Object attribute in currentType.GetCustomAttributes(attributeType, false))
                 {
                     attributes.Add(attribute);
                 }

@@ -112,8 +112,9 @@ namespace Jalterex.VersionMapping
                             fileSystemWatcher.Path = Path.GetDirectoryName(mappingFile);
                             fileSystemWatcher.Filter = Path.GetFileName(mappingFile);
                             fileSystemWatcher.NotifyFilter = NotifyFilters.LastWrite;
-                            // A handler is attached on every load taken through this path, so
-                            // after MappingFile changes the watcher has more than one subscriber.
+                            // The handler is detached first, so after MappingFile changes the
+                            // watcher still has one subscriber.
+                            fileSystemWatcher.Changed -= new FileSystemEventHandler(fileSystemWatcher_Changed);
                             fileSystemWatcher.Changed += new FileSystemEventHandler(fileSystemWatcher_Changed);
                             // Only writes to the named file raise events; saving a file often
                             // raises several Changed events, and each one reloads.
@@ -132,8 +133,8 @@ namespace Jalterex.VersionMapping
         /// <param name="e">File system event args</param>
         private static void fileSystemWatcher_Changed(object sender, FileSystemEventArgs e)
         {
-            // The lock only serializes reloads; a reload that fails throws on the watcher thread,
-            // and the old mapping remains.
+            // The lock only serializes reloads; a reload that fails, e.g. while the file is still
+            // being written, is logged and the old mapping remains.
             if (e.ChangeType == WatcherChangeTypes.Changed)
             {
                 if (LogManager.GetLogger().IsDebugEnabled)
@@ -142,7 +143,14 @@ namespace Jalterex.VersionMapping
                 // Refresh mapping
                 lock (_lock)
                 {
-                    versionMapping = loadMapping();
+                    try
+                    {
+                        versionMapping = loadMapping();
+                    }
+                    catch (Exception ex)
+                    {
+                        LogManager.GetLogger().Error(string.Format("Reloading mapping from {0} failed.", e.FullPath), ex);
+                    }
                 }
             }
         }
@@ -172,7 +180,7 @@ namespace Jalterex.VersionMapping
         /// <returns>Mapping list</returns>
         private static List<VersionMappingMappingsMapping> getMappings(string group)
         {
-            foreach (VersionMappingMappings mapping in VersionMapping.Mappings)
+            foreach (VersionMappingMappings mapping in VersionMapping.Mappings ?? new VersionMappingMappings[0])
             {
                 // A null or empty group matches only an entry with no group; named groups are
                 // matched without regard to case.
@@ -180,7 +188,7 @@ namespace Jalterex.VersionMapping
                 {
                     // The first matching group wins; any later entries with the same group are
                     // ignored.
-                    return new List<VersionMappingMappingsMapping>(mapping.Mapping);
+                    return new List<VersionMappingMappingsMapping>(mapping.Mapping ?? new VersionMappingMappingsMapping[0]);
                 }
             }
             return new List<VersionMappingMappingsMapping>();
@@ -197,8 +205,8 @@ namespace Jalterex.VersionMapping
             List<VersionMappingMappingsMapping> mappings = getMappings(group);
             foreach (VersionMappingMappingsMapping mapping in mappings)
             {
-                // A mapping whose Version is null throws here.
-                if (mapping.Version.Equals(version, StringComparison.OrdinalIgnoreCase))
+                // A mapping whose Version is null is skipped.
+                if (string.Equals(mapping.Version, version, StringComparison.OrdinalIgnoreCase))
                 {
                     return mapping.Value;
                 }

@@ -26,8 +26,8 @@ namespace Jalterex.ModuleConfiguration.AT1000
 		/// <returns>Loaded Xml as DataSet</returns>
 		public static IProfileSet LoadFromFile(string fileName, Version expectingVersion)
 		{
-		    // Any type that implements IProfileSet and has a VersionAttribute is chosen, even when
-		    // its version does not match the one expected.
+		    // The type that implements IProfileSet and whose VersionAttribute matches the expected
+		    // version is chosen.
 		    DataSet profileSet = GetProfileSet(expectingVersion) as DataSet;
 		    if(profileSet == null)
 			{
@@ -71,9 +71,13 @@ namespace Jalterex.ModuleConfiguration.AT1000
                 throw new InvalidOperationException("Parameters table not found, is empty or version fied not found");
             }
 
-            // Parsing throws when the value is not a string or is not a valid version; the parsed
-            // result is not compared with expectingVersion.
+            // Parsing throws when the value is not a string or is not a valid version; a version
+            // other than expectingVersion is refused.
             Version version = new Version((string)profileSet.Tables["Parameters"].Rows[0]["Version"]);
+            if (version != expectingVersion)
+            {
+                throw new InvalidOperationException("Profile set version " + version + " does not match expected version " + expectingVersion);
+            }
             // Returns null when the DataSet does not implement IProfileSet.
             return profileSet as IProfileSet;
         }
@@ -97,9 +101,12 @@ namespace Jalterex.ModuleConfiguration.AT1000
                     {
 						VersionAttribute attribute = (VersionAttribute)attributes[0];
 						
-						// The type needs a public parameterless constructor; the order of types
-						// from GetTypes decides which one wins.
-						return Activator.CreateInstance(type) as IProfileSet;
+						// The type needs a public parameterless constructor; the first type of
+						// the asked version wins.
+						if (attribute.Version == version)
+						{
+							return Activator.CreateInstance(type) as IProfileSet;
+						}
                     }
                 }
             }

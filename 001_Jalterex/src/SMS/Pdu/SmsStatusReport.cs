@@ -386,25 +386,22 @@ namespace Jalterex.SMS.Pdu
 			//calculate size of data.
 			int j = (recipientPhoneNumberLength >> 1) + (recipientPhoneNumberLength & 1);
 			int pos = 0;
-			int size = 0;
+			// Both time stamps are mandatory in the layout the parser reads; a missing one is written
+			// as seven zero bytes.
+			int size = 7 + 7;
 			byte[] tpTime = null;
 			if (TPServiceCentreTimeStamp != null)
-			{
 				tpTime = TPServiceCentreTimeStamp.getData();
-				size += 7;
-			}
 			byte[] tpTime1 = null;
 			if (TPDischargeTime != null)
-			{
 				tpTime1 = TPDischargeTime.getData();
-				size += 7;
-			}
-			if ((TPProtocolIdentifier & 0x07) != 0)
+			if ((TPParameterIndicator & 0x07) != 0)
 			{
 				size += 1;
-				size += (TPProtocolIdentifier & 0x01) == 0 ? 0 : 1;
-				size += (TPProtocolIdentifier & 0x02) == 0 ? 0 : 1;
-				if ((TPProtocolIdentifier & 0x04) == 1)
+				size += (TPParameterIndicator & 0x01) == 0 ? 0 : 1;
+				size += (TPParameterIndicator & 0x02) == 0 ? 0 : 1;
+				// As in the parser, user data is present only together with the coding scheme.
+				if ((TPParameterIndicator & 0x06) == 0x06)
 				{
 					size += 1;
 					size += TPUserData.Length;
@@ -412,28 +409,32 @@ namespace Jalterex.SMS.Pdu
 			}
 
 			//create m_Data.
-			byte[] data = new byte[7 + j + size];
+			byte[] data = new byte[5 + j + size];
 			data[pos++] = messageHeader;
 			data[pos++] = TPMessageReference;
 			data[pos++] = recipientPhoneNumberLength;
 			data[pos++] = recipientPhoneNumberType;
-			Array.Copy(recipientPhoneNumber, 0, data, pos, recipientPhoneNumber.Length);
-			pos += recipientPhoneNumber.Length;
-			Array.Copy(tpTime, 0, data, pos, tpTime.Length);
-			pos += tpTime.Length;
-			Array.Copy(tpTime1, 0, data, pos, tpTime1.Length);
-			pos += tpTime1.Length;
+			if (recipientPhoneNumber != null)
+				Array.Copy(recipientPhoneNumber, 0, data, pos, recipientPhoneNumber.Length);
+			pos += j;
+			if (tpTime != null)
+				Array.Copy(tpTime, 0, data, pos, tpTime.Length);
+			pos += 7;
+			if (tpTime1 != null)
+				Array.Copy(tpTime1, 0, data, pos, tpTime1.Length);
+			pos += 7;
+			data[pos++] = TPStatus;
 
 			//stuff in the rest of the data in the precise order.
-			if ((TPProtocolIdentifier & 0x07) != 0)
+			if ((TPParameterIndicator & 0x07) != 0)
 			{
-				data[pos++] = TPProtocolIdentifier;
+				data[pos++] = TPParameterIndicator;
 
-				if ((TPProtocolIdentifier & 0x01) == 0)
+				if ((TPParameterIndicator & 0x01) != 0)
 					data[pos++] = TPProtocolIdentifier;
-				if ((TPProtocolIdentifier & 0x02) == 0)
+				if ((TPParameterIndicator & 0x02) != 0)
 					data[pos++] = TPDataCodingScheme;
-				if ((TPProtocolIdentifier & 0x04) == 0)
+				if ((TPParameterIndicator & 0x06) == 0x06)
 				{
 					data[pos++] = TPUserDataLength;
 					Array.Copy(TPUserData, 0, data, pos, TPUserData.Length);
