@@ -459,8 +459,7 @@ namespace FirmwareUpdated.Protocol
 
             List<string> laikintas = new List<string>();
 
-            // Stays 0 when not looking for a test line, so an IMEI read resets a non-type-4 device
-            // type to 0.
+            // Stays 0 when not looking for a test line; only a test line read sets the device type.
             int deviceType = 0;
 
             if (lookForTst)
@@ -526,8 +525,9 @@ namespace FirmwareUpdated.Protocol
                 laikintas.AddRange(lines);
             }
 
-            // A type 4 device keeps its type regardless of what the reply looked like.
-            if (!isFmbDevice)
+            // A type 4 device keeps its type regardless of what the reply looked like, and a read
+            // that did not look for a test line keeps the type found before.
+            if (lookForTst && !isFmbDevice)
             {
                 _deviceType = deviceType;
             }
@@ -599,10 +599,11 @@ namespace FirmwareUpdated.Protocol
                     }
                     finally
                     {
-                        Monitor.Exit(_port);
-                        // Cleared before OnChangedBusy so that Close is allowed to run.
+                        // Cleared before OnChangedBusy so that Close is allowed to run, and both
+                        // before the port is released to a queued upload.
                         _isBusy = false;
                         OnChangedBusy();
+                        Monitor.Exit(_port);
                     }
 
                 };
@@ -804,11 +805,16 @@ namespace FirmwareUpdated.Protocol
         }
 
         /// <summary>
-        /// True only when closing fails with IOException and the port name has disappeared from the
-        /// system list; otherwise it tries to reopen and keeps watching.
+        /// True when the port name has disappeared from the system list, found by a port that is
+        /// already closed or by closing failing with IOException; otherwise it tries to reopen and
+        /// keeps watching.
         /// </summary>
         private bool CheckPortClosed()
         {
+            if (!_port.IsOpen && !SerialPort.GetPortNames().Contains(_port.PortName))
+            {
+                return true;
+            }
             try
             {
                 _port.Close();
