@@ -478,6 +478,9 @@ namespace FM42XXConfigurator
                     catch( Exception ex )
                     {
                         _log.ErrorFormat("LoadProfileFromFile(). {0}", ex);
+                        RtlAwareMessageBox.Show( this, ex.Message, Resources.Error,
+                            MessageBoxButtons.OK, MessageBoxIcon.Error );
+                        RestoreProfileBackup();
                     }
                 }
                 else
@@ -603,6 +606,8 @@ namespace FM42XXConfigurator
                         catch( Exception ex )
                         {
                             _log.ErrorFormat("SaveProfileToFile(). {0}", ex);
+                            RtlAwareMessageBox.Show( this, ex.Message, Resources.Error,
+                                MessageBoxButtons.OK, MessageBoxIcon.Error );
                         }
                     }
                 }
@@ -926,10 +931,10 @@ namespace FM42XXConfigurator
             }
 
             // Reattaches _profile, which now holds either the received data or the restored
-            // backup.
-            profileInfoPanelUserControl.Profile = _profile;
+            // backup, on the GUI thread.
             Invoke(new MethodInvoker(()=>
             {
+                profileInfoPanelUserControl.Profile = _profile;
                 ConfigControlManager.Instance.SetProfile(_profile);
 
             }));

@@ -123,6 +123,7 @@ namespace FM42XXConfigurator
             this.Controls.Add(this.readFromFlashButton);
             this.Controls.Add(this.writeToFlashButton);
             this.Controls.Add(this.sensorsUserControl);
+            this.KeyPreview = true;
             this.Name = "SensorsForm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;

@@ -149,6 +149,30 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
+        public void ReadFromFlashShowsTheDeviceProfileThroughTheGuiThread()
+        {
+            GpsSerialPort port = UseDevice();
+            MainForm form = Start();
+            // A fault reaches the test as a missing reply rather than as the program's modal error box.
+            port.Error -= (EventHandler<GpsSerialPortErrorEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<GpsSerialPortErrorEventArgs>), form, "_port_Error");
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                Call(form, "ReadProfileInternal", 2);
+
+                PumpUntil(() => Field<ToolStripStatusLabel>(form, "mainToolStripStatusLabel").Text == Texts.GetString("ProfileReceived"));
+                Assert.Equal(ProfileSourceType.Device, Field<ProfileInfoPanelUserControl>(form, "profileInfoPanelUserControl").Source);
+                Assert.Equal(new ResourceManager("FM42XXConfigurator.Configuration.Properties.Resources", typeof(ProfileInfoPanelUserControl).Assembly).GetString("Source_Device"),
+                    Field<Label>(Field<ProfileInfoPanelUserControl>(form, "profileInfoPanelUserControl"), "sourceLabel").Text);
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+                Stop(form);
+            }
+        }
+
+        [Fact]
         public void GsmPageOpenedAfterLoadDefaultProfileShowsAndWritesTheLoadedProfile()
         {
             MainForm form = Start();
