@@ -571,6 +571,7 @@ namespace FM42XXConfigurator.Protocol
 	                                 if( this.TryPingPort() )
 	                                 {
 	                                     SetProfileDataInvoker dataInvoker = new SetProfileDataInvoker(profile);
+	                                     _sendFailed = false;
 	                                     // The invoker produces the profile as a sequence of
 	                                     // requests. Each one is followed by
 	                                     // AfterPacketSentTimeout to pace the device.
@@ -584,10 +585,10 @@ namespace FM42XXConfigurator.Protocol
 	                                     // before the save request follows it.
 	                                     Thread.Sleep(GpsSerialPortConstants.AfterProfileSentTimeout);
 	                                     Send(new SaveProfileRequest(profileNum));
-	                                     // Success here means only that the save request was
+	                                     // Success here means only that every request was
 	                                     // written. Send reports write failures through Error
-	                                     // instead of throwing, so this line runs either way.
-	                                     this.OnProfileSent(new ProfileSentEventArgs(profileNum, true));
+	                                     // instead of throwing, and marks them in _sendFailed.
+	                                     this.OnProfileSent(new ProfileSentEventArgs(profileNum, !_sendFailed));
 	                                 }
 	                                 else
 	                                 {
@@ -1761,9 +1762,11 @@ namespace FM42XXConfigurator.Protocol
             if(_codeVersionReceived != null)
             {
                 // BeginInvoke on a delegate with more than one subscriber throws
-                // ArgumentException, so at most one handler may subscribe to each event raised
-                // this way.
-                _codeVersionReceived.BeginInvoke( this, new CodeVersionReceivedEventArgs( codeVersion ), null, null );
+                // ArgumentException, so each subscriber is invoked on its own.
+                foreach( EventHandler<CodeVersionReceivedEventArgs> handler in _codeVersionReceived.GetInvocationList() )
+                {
+                    handler.BeginInvoke( this, new CodeVersionReceivedEventArgs( codeVersion ), null, null );
+                }
             }
         }
         
@@ -1774,7 +1777,10 @@ namespace FM42XXConfigurator.Protocol
         {
             if (_modemCodeVersionReceived != null)
             {
-                _modemCodeVersionReceived.BeginInvoke(this, new CodeVersionReceivedEventArgs(codeVersion), null, null);
+                foreach (EventHandler<CodeVersionReceivedEventArgs> handler in _modemCodeVersionReceived.GetInvocationList())
+                {
+                    handler.BeginInvoke(this, new CodeVersionReceivedEventArgs(codeVersion), null, null);
+                }
             }
         }
 
@@ -1785,7 +1791,10 @@ namespace FM42XXConfigurator.Protocol
         {
             if(parametersReceived != null)
             {
-                parametersReceived.BeginInvoke( this, new ParametersReceivedEventArgs( parameters ), null, null );
+                foreach( EventHandler<ParametersReceivedEventArgs> handler in parametersReceived.GetInvocationList() )
+                {
+                    handler.BeginInvoke( this, new ParametersReceivedEventArgs( parameters ), null, null );
+                }
             }
         }
         
@@ -1818,7 +1827,10 @@ namespace FM42XXConfigurator.Protocol
         {
             if(sensorsReceived != null)
             {
-                sensorsReceived.BeginInvoke( this, new SensorsReceivedEventArgs( sensors, source ), null, null );
+                foreach( EventHandler<SensorsReceivedEventArgs> handler in sensorsReceived.GetInvocationList() )
+                {
+                    handler.BeginInvoke( this, new SensorsReceivedEventArgs( sensors, source ), null, null );
+                }
             }
         }
         
@@ -1905,6 +1917,11 @@ namespace FM42XXConfigurator.Protocol
         }
 
         /// <summary>
+        /// Set by Send when a write fails.
+        /// </summary>
+        private bool _sendFailed;
+
+        /// <summary>
         /// Writes the request text through the port encoding. A failed write is logged and raised
         /// as Error and does not throw, so callers go on to wait for a reply.
         /// </summary>
@@ -1918,6 +1935,7 @@ namespace FM42XXConfigurator.Protocol
             }
             catch( Exception ex )
             {
+                _sendFailed = true;
                 LogError( "Send()", ex );
                 OnError( ex );
             }
@@ -2212,7 +2230,7 @@ namespace FM42XXConfigurator.Protocol
                 
                 if( log.IsErrorEnabled )
                 {
-                    log.ErrorFormat( error, ex );
+                    log.Error( error, ex );
                 }
         }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using FM42XXConfigurator.Common;
 using FM42XXConfigurator.Protocol;
+using FM42XXConfigurator.Protocol.Parsing;
 using Xunit;
 
 namespace FM42XXConfigurator.Tests
@@ -170,6 +171,16 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
+        public void ProfileThatLacksASectionIsReportedAndNotSent()
+        {
+            Profile profile = ReadDefaultProfile();
+            profile.Operator[0].Delete();
+            GpsSerialPort port = Use(DevicePort);
+
+            Assert.NotNull(Await<GpsSerialPortErrorEventArgs>(h => port.Error += h, h => port.Error -= h, () => port.SendProfile(4, profile)));
+        }
+
+        [Fact]
         public void SectionThatItsParserCannotReadIsReplacedByTheDefaultAndReported()
         {
             Profile profile = ReadDefaultProfile();
@@ -252,6 +263,17 @@ namespace FM42XXConfigurator.Tests
 
             Assert.Equal(1, parameters.Parameters.Count);
             Assert.Equal(7u, parameters.Parameters[0].MicrophoneLevel);
+        }
+
+        [Fact]
+        public void ParametersReplyWithAnEmptyRecordRefreshTimeoutIsRead()
+        {
+            ParametersResponse response = new ParametersResponse("S:PrChOnEvent:1\rS:Voice:7,5\rS:Call:+37060000001,1\rS:Record:0\rS:SimPin:\r"
+                + "S:AxlRange:0\rS:AinRange:\rS:RecRefreshTmo:\rS:PingFilter:0\rS:UnicodeFilter:0\rS:DummyByte:0\rS:FMIEnableDrvPass:0\r"
+                + "S:FMIEnableMultDrivers:0\rS:GNSS:1\r\r\n");
+
+            Assert.True(response.IsValid);
+            Assert.Equal("+37060000001", response.Parameters.Parameters[0].CallNumber);
         }
 
         [Fact]

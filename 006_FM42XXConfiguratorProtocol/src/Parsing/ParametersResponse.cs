@@ -89,9 +89,12 @@ namespace FM42XXConfigurator.Protocol.Parsing
                 {
                     row.AinRange = columnAinRange;
                 }
-                // Up to eight digits always fit in a uint, but an empty capture makes uint.Parse
-                // throw a FormatException out of the constructor.
-                row.REC_REFR_TMO = uint.Parse(_match.Groups["recRefrTmo"].Value);
+                // Up to eight digits always fit in a uint; an empty capture keeps the default.
+                uint recRefrTmo;
+                if (uint.TryParse(_match.Groups["recRefrTmo"].Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out recRefrTmo))
+                {
+                    row.REC_REFR_TMO = recRefrTmo;
+                }
                 // The groups for the three filters and the dummy byte are limited to 0 or 1 by the
                 // regex.
                 row.PingFilterEnable = int.Parse(_match.Groups["ping_filter"].Value);

@@ -31,9 +31,9 @@ namespace FM42XXConfigurator.Protocol.Parsing
 			}
 			catch (Exception ex)
 			{
-				if (_log.IsDebugEnabled)
+				if (_log.IsErrorEnabled)
 				{
-					_log.ErrorFormat("ProfileParseInvoker().", ex);
+					_log.Error("ProfileParseInvoker().", ex);
 				}
 			}
 		}
@@ -57,8 +57,8 @@ namespace FM42XXConfigurator.Protocol.Parsing
 				if (!suppliedResponseParsed)
 				{
                     // Maps the raw device text to the default that replaced it. Two identical
-                    // failed responses would make Add throw on the duplicate key.
-                    validatedResponses.Add(responses[id].Response, parsers[id].DefaultValue);
+                    // failed responses share one entry.
+                    validatedResponses[responses[id].Response] = parsers[id].DefaultValue;
 				}
 
 				_log.DebugFormat("{1} - PARSING PACKET: {0}", responses[id].Response, res ? "OK" : "FAILED");

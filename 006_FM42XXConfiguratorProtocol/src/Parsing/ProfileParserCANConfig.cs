@@ -40,10 +40,10 @@ namespace FM42XXConfigurator.Protocol.Parsing {
 
 				
 
-                // A trailing comma after the last entry adds one empty item, and since the loop
-                // steps by four, d[i + 1] past the end throws.
+                // A trailing comma after the last entry adds one empty item, so only whole groups
+                // of four are read.
                 string[] d = m.Groups["data"].Value.Split(',');
-                for (int i = 0; i < d.Length; i += 4) {
+                for (int i = 0; i + 3 < d.Length; i += 4) {
                     Profile.CANConfigRow r = profile.CANConfig.NewCANConfigRow();
 					r.CANConfigId = profile.NewCANConfigId;
 					r.ProfileId = profile.CurrentProfileId;

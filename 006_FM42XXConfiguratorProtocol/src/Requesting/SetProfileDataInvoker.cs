@@ -11,7 +11,6 @@ namespace FM42XXConfigurator.Protocol.Requesting
 
         public SetProfileDataInvoker(Common.Profile profile)
         {
-            // The array starts empty, so a failed scan still leaves Packets non-null.
             _packets = new IRequestPacket[0];
 
             try
@@ -35,12 +34,12 @@ namespace FM42XXConfigurator.Protocol.Requesting
             }
             catch (Exception ex)
             {
-                // The exception is logged only when debug is enabled. Packets already built before
-                // the failure are kept.
-                if (_log.IsDebugEnabled)
+                // The exception is logged and passed on, so no part of the profile is sent.
+                if (_log.IsErrorEnabled)
                 {
-                    _log.ErrorFormat("SetProfileDataInvoker().", ex);
+                    _log.Error("SetProfileDataInvoker().", ex);
                 }
+                throw;
             }
         }
 
