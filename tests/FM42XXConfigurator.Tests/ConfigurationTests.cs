@@ -230,16 +230,20 @@ namespace FM42XXConfigurator.Tests
         }
 
         [Fact]
-        public void CanIdTextThatIsNoHexByteLeavesTheIdAsItWas()
+        public void CanIdOrMaskTextThatIsNoHexByteLeavesThemAsTheyWere()
         {
             IOUserControl page = Show<IOUserControl>();
             CANUserControl can = Find<CANUserControl>(page, "canUserControl");
             MaskedTextBox idByte = ((MaskedTextBox[])typeof(CANUserControl).GetField("CANIdTextBoxes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(can))[0];
+            MaskedTextBox maskByte = ((MaskedTextBox[])typeof(CANUserControl).GetField("MaskIdTextBoxes", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(can))[0];
             uint id = profile.CANConfig[0].CAN_ID;
+            uint mask = profile.CANConfig[0].Mask_ID;
 
             idByte.Text = "Z";
+            maskByte.Text = "";
             page.EndEdit();
             Assert.Equal(id, profile.CANConfig[0].CAN_ID);
+            Assert.Equal(mask, profile.CANConfig[0].Mask_ID);
         }
 
         [Fact]
