@@ -1755,18 +1755,25 @@ namespace FM42XXConfigurator.Protocol
         }
         
         /// <summary>
+        /// Runs each subscriber on a pool thread. BeginInvoke on a delegate with more than one
+        /// subscriber throws ArgumentException, so each one is invoked on its own.
+        /// </summary>
+        private void BeginRaise<T>( EventHandler<T> handlers, T args ) where T : EventArgs
+        {
+            foreach( EventHandler<T> handler in handlers.GetInvocationList() )
+            {
+                handler.BeginInvoke( this, args, null, null );
+            }
+        }
+
+        /// <summary>
         /// Raises the <see cref="CodeVersionReceived" /> event.
         /// </summary>
         protected virtual void OnCodeVersionReceived( Version codeVersion )
         {
             if(_codeVersionReceived != null)
             {
-                // BeginInvoke on a delegate with more than one subscriber throws
-                // ArgumentException, so each subscriber is invoked on its own.
-                foreach( EventHandler<CodeVersionReceivedEventArgs> handler in _codeVersionReceived.GetInvocationList() )
-                {
-                    handler.BeginInvoke( this, new CodeVersionReceivedEventArgs( codeVersion ), null, null );
-                }
+                BeginRaise( _codeVersionReceived, new CodeVersionReceivedEventArgs( codeVersion ) );
             }
         }
         
@@ -1777,10 +1784,7 @@ namespace FM42XXConfigurator.Protocol
         {
             if (_modemCodeVersionReceived != null)
             {
-                foreach (EventHandler<CodeVersionReceivedEventArgs> handler in _modemCodeVersionReceived.GetInvocationList())
-                {
-                    handler.BeginInvoke(this, new CodeVersionReceivedEventArgs(codeVersion), null, null);
-                }
+                BeginRaise(_modemCodeVersionReceived, new CodeVersionReceivedEventArgs(codeVersion));
             }
         }
 
@@ -1791,10 +1795,7 @@ namespace FM42XXConfigurator.Protocol
         {
             if(parametersReceived != null)
             {
-                foreach( EventHandler<ParametersReceivedEventArgs> handler in parametersReceived.GetInvocationList() )
-                {
-                    handler.BeginInvoke( this, new ParametersReceivedEventArgs( parameters ), null, null );
-                }
+                BeginRaise( parametersReceived, new ParametersReceivedEventArgs( parameters ) );
             }
         }
         
@@ -1827,10 +1828,7 @@ namespace FM42XXConfigurator.Protocol
         {
             if(sensorsReceived != null)
             {
-                foreach( EventHandler<SensorsReceivedEventArgs> handler in sensorsReceived.GetInvocationList() )
-                {
-                    handler.BeginInvoke( this, new SensorsReceivedEventArgs( sensors, source ), null, null );
-                }
+                BeginRaise( sensorsReceived, new SensorsReceivedEventArgs( sensors, source ) );
             }
         }
         
