@@ -9,5 +9,5 @@ if [ -z "$DISPLAY" ]; then
     Xvfb :99 -screen 0 1280x1024x24 &
     export DISPLAY=:99
 fi
-cd 003_FM42XXConfigurator/bin/Debug/net48
+cd FM42XXConfigurator/bin/Debug/net48
 LD_PRELOAD="$OLDPWD/stubs/FM42XXDevice/bin/ptyshim.so" exec mono FM42XXConfigurator.exe
