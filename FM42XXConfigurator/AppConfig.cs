@@ -24,7 +24,7 @@ namespace FM42XXConfigurator
             }
             set
             {
-                this["Version"] = (string)value;
+                this["Version"] = value;
             }
         }
 
@@ -59,7 +59,7 @@ namespace FM42XXConfigurator
             }
             set
             {
-                this["UICulture"] = (string)value;
+                this["UICulture"] = value;
             }
         }
 
