@@ -488,7 +488,7 @@ namespace FM42XXConfigurator
             this.profileNo0ToolStripMenuItem.Name = "profileNo0ToolStripMenuItem";
             this.profileNo0ToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.profileNo0ToolStripMenuItem.Text = "Flash no. 0";
-            this.profileNo0ToolStripMenuItem.Click += new System.EventHandler(this.profileNo1ToolStripMenuItem_Click);
+            this.profileNo0ToolStripMenuItem.Click += new System.EventHandler(this.profileNo0ToolStripMenuItem_Click);
             // 
             // profileNo1ToolStripMenuItem1
             // 
@@ -496,7 +496,7 @@ namespace FM42XXConfigurator
             this.profileNo1ToolStripMenuItem1.ShortcutKeys = Keys.F1;
             this.profileNo1ToolStripMenuItem1.Size = new System.Drawing.Size(157, 22);
             this.profileNo1ToolStripMenuItem1.Text = "Flash no. 1";
-            this.profileNo1ToolStripMenuItem1.Click += new System.EventHandler(this.profileToolStripMenuItem1_Click);
+            this.profileNo1ToolStripMenuItem1.Click += new System.EventHandler(this.profileNo1ToolStripMenuItem1_Click);
             // 
             // profileNo2ToolStripMenuItem
             // 
@@ -504,7 +504,7 @@ namespace FM42XXConfigurator
             this.profileNo2ToolStripMenuItem.ShortcutKeys = Keys.F2;
             this.profileNo2ToolStripMenuItem.Size = new System.Drawing.Size(157, 22);
             this.profileNo2ToolStripMenuItem.Text = "Flash no. 2";
-            this.profileNo2ToolStripMenuItem.Click += new System.EventHandler(this.profileNo3ToolStripMenuItem_Click);
+            this.profileNo2ToolStripMenuItem.Click += new System.EventHandler(this.profileNo2ToolStripMenuItem_Click);
             // 
             // profileNo3ToolStripMenuItem1
             // 

@@ -799,7 +799,7 @@ namespace FM42XXConfigurator
         /// <summary>
         /// Wired to the "Flash no. 0" item of the Device menu; it reads slot 0.
         /// </summary>
-        private void profileNo1ToolStripMenuItem_Click( object sender, EventArgs e )
+        private void profileNo0ToolStripMenuItem_Click( object sender, EventArgs e )
         {
             ReadProfileInternal(0);
         }
@@ -807,7 +807,7 @@ namespace FM42XXConfigurator
         /// <summary>
         /// Wired to the "Flash no. 1" item of the Device menu.
         /// </summary>
-        private void profileToolStripMenuItem1_Click( object sender, EventArgs e )
+        private void profileNo1ToolStripMenuItem1_Click( object sender, EventArgs e )
         {
             ReadProfileInternal(1);
         }
@@ -815,7 +815,7 @@ namespace FM42XXConfigurator
         /// <summary>
         /// Wired to the "Flash no. 2" item of the Device menu; it reads slot 2.
         /// </summary>
-        private void profileNo3ToolStripMenuItem_Click( object sender, EventArgs e )
+        private void profileNo2ToolStripMenuItem_Click( object sender, EventArgs e )
         {
             ReadProfileInternal(2);
         }
