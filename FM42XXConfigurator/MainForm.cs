@@ -382,11 +382,11 @@ namespace FM42XXConfigurator
                 if (typeName.Equals(@"FM42XXConfigurator.Configuration.IOUserControl," +
                     "FM42XXConfigurator.Configuration"))
                 {
-                    Control sampleControl = ConfigControlManager.Instance.GetControl(@"FM42XXConfigurator." +
+                    Control canBaudrateControl = ConfigControlManager.Instance.GetControl(@"FM42XXConfigurator." +
                                        "Configuration.CANBaudrateUserControl,FM42XXConfigurator.Configuration");
-                    sampleControl.Location = new Point(0, 0);
-                    mainPanel.Controls.Add(sampleControl);
-                    // Index 0 is sampleControl, because the panel was just cleared.
+                    canBaudrateControl.Location = new Point(0, 0);
+                    mainPanel.Controls.Add(canBaudrateControl);
+                    // Index 0 is canBaudrateControl, because the panel was just cleared.
                     mainPanel.Controls[0].Dock = DockStyle.Top;
                     configControl.Location = new Point(0, mainPanel.Controls[0].Height);
                     mainPanel.Controls.Add(configControl);
