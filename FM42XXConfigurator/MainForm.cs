@@ -1114,8 +1114,7 @@ namespace FM42XXConfigurator
         {
             MethodInvoker modemCodeVersionReceived = new MethodInvoker(() =>
             {
-                Version mccv = e.CodeVersion;
-                profileInfoPanelUserControl.SetModemVesion(mccv.ToString());
+                profileInfoPanelUserControl.SetModemVesion(e.CodeVersion.ToString());
             });
 
             if (InvokeRequired)
