@@ -101,11 +101,11 @@ namespace FM42XXConfigurator
 
             // Each inner exception message is appended on its own tab-indented line, outermost
             // first.
-            Exception eMessage = exception.InnerException;
-            while (eMessage != null)
+            Exception innerException = exception.InnerException;
+            while (innerException != null)
             {
-                exceptionMessages = string.Format(CultureInfo.InvariantCulture, "{0}\n\t{1}", exceptionMessages, eMessage.Message);
-                eMessage = eMessage.InnerException;
+                exceptionMessages = string.Format(CultureInfo.InvariantCulture, "{0}\n\t{1}", exceptionMessages, innerException.Message);
+                innerException = innerException.InnerException;
             }
 
             try
