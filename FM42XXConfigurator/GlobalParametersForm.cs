@@ -128,7 +128,7 @@ namespace FM42XXConfigurator
         private NumericUpDown RecRefreshTmoNumericUpDown;
         private Label label8;
         private GroupBox groupBox1;
-        private CheckBox pingFilterCheckBoxcheckBox1;
+        private CheckBox pingFilterCheckBox;
         private GroupBox groupBox2;
         private CheckBox garminUnicodeFilterCheckBox;
         private GroupBox groupBox3;
@@ -191,7 +191,7 @@ namespace FM42XXConfigurator
             this.RecRefreshTmoNumericUpDown = new NumericUpDown();
             this.label8 = new Label();
             this.groupBox1 = new GroupBox();
-            this.pingFilterCheckBoxcheckBox1 = new CheckBox();
+            this.pingFilterCheckBox = new CheckBox();
             this.groupBox2 = new GroupBox();
             this.garminUnicodeFilterCheckBox = new CheckBox();
             this.groupBox3 = new GroupBox();
@@ -601,7 +601,7 @@ namespace FM42XXConfigurator
             // 
             // groupBox1
             // 
-            this.groupBox1.Controls.Add(this.pingFilterCheckBoxcheckBox1);
+            this.groupBox1.Controls.Add(this.pingFilterCheckBox);
             this.groupBox1.Location = new Point(415, 182);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new Size(397, 45);
@@ -609,15 +609,15 @@ namespace FM42XXConfigurator
             this.groupBox1.TabStop = false;
             this.groupBox1.Text = "Garmin FMI Ping Packet Filter";
             // 
-            // pingFilterCheckBoxcheckBox1
+            // pingFilterCheckBox
             // 
-            this.pingFilterCheckBoxcheckBox1.AutoSize = true;
-            this.pingFilterCheckBoxcheckBox1.Location = new Point(11, 20);
-            this.pingFilterCheckBoxcheckBox1.Name = "pingFilterCheckBoxcheckBox1";
-            this.pingFilterCheckBoxcheckBox1.Size = new Size(59, 17);
-            this.pingFilterCheckBoxcheckBox1.TabIndex = 0;
-            this.pingFilterCheckBoxcheckBox1.Text = "Enable";
-            this.pingFilterCheckBoxcheckBox1.UseVisualStyleBackColor = true;
+            this.pingFilterCheckBox.AutoSize = true;
+            this.pingFilterCheckBox.Location = new Point(11, 20);
+            this.pingFilterCheckBox.Name = "pingFilterCheckBox";
+            this.pingFilterCheckBox.Size = new Size(59, 17);
+            this.pingFilterCheckBox.TabIndex = 0;
+            this.pingFilterCheckBox.Text = "Enable";
+            this.pingFilterCheckBox.UseVisualStyleBackColor = true;
             // 
             // groupBox2
             // 
@@ -856,7 +856,7 @@ namespace FM42XXConfigurator
             // Bound through Text, so the value is passed as a string. The control's range
             // 5..259200 limits what can be entered.
             RecRefreshTmoNumericUpDown. DataBindings.Add("Text", paramsBindingSrc, "REC_REFR_TMO");
-            pingFilterCheckBoxcheckBox1.  DataBindings.Add("Checked", paramsBindingSrc, "PingFilterEnable");
+            pingFilterCheckBox.           DataBindings.Add("Checked", paramsBindingSrc, "PingFilterEnable");
             garminUnicodeFilterCheckBox.  DataBindings.Add("Checked", paramsBindingSrc, "UnicodeFilterEnable");
             dummyByteCheckBox.            DataBindings.Add("Checked", paramsBindingSrc, "DummyByte");
             driverPasswordsCheckBox.      DataBindings.Add("Checked", paramsBindingSrc, "DriverPasswords");
