@@ -8,10 +8,10 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Jalterex.Logging;
 
-using FM42XXConfigurator.Common; // lib
-using FM42XXConfigurator.Common.YModem; // lib
-using FM42XXConfigurator.Protocol.Requesting; // ownlib
-using FM42XXConfigurator.Protocol.Parsing; // ownlib
+using FM42XXConfigurator.Common;
+using FM42XXConfigurator.Common.YModem;
+using FM42XXConfigurator.Protocol.Requesting;
+using FM42XXConfigurator.Protocol.Parsing;
 
 
 namespace FM42XXConfigurator.Protocol
