@@ -7,17 +7,17 @@ namespace FM42XXConfigurator.Protocol.Parsing {
     /// </summary>
     class ProfileParserSMovement:IProfileParser {
         #region IProfileParser Members
-        private static readonly Regex sysRegex = new Regex(
+        private static readonly Regex movementRegex = new Regex(
                                                                @"P:SMovement:(?<movement>\d)\s*" + Constants.ResponsePacketEndToken
                                                                   , RegexOptions.Compiled | RegexOptions.CultureInvariant);
         public bool Fill(string input,FM42XXConfigurator.Common.Profile profile, out bool suppliedInputParsed) {
 
-            Match m = sysRegex.Match(input);
+            Match m = movementRegex.Match(input);
             suppliedInputParsed = m.Success;
 
             if (!suppliedInputParsed) {
                 input = this.DefaultValue;
-                m = sysRegex.Match(input);
+                m = movementRegex.Match(input);
             }
 
             if (m.Success) {
