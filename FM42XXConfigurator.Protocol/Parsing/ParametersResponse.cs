@@ -84,10 +84,10 @@ namespace FM42XXConfigurator.Protocol.Parsing
                 row.RecordSearch = byte.Parse(_match.Groups["recordSearch"].Value);
                 row.SIM_PIN = _match.Groups["simPin"].Value;
                 row.AxlRange = byte.Parse(_match.Groups["axlRange"].Value);
-                uint columnAinRange;
-                if (uint.TryParse(_match.Groups["ainRange"].Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out columnAinRange))
+                uint ainRange;
+                if (uint.TryParse(_match.Groups["ainRange"].Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out ainRange))
                 {
-                    row.AinRange = columnAinRange;
+                    row.AinRange = ainRange;
                 }
                 // Up to eight digits always fit in a uint; an empty capture keeps the default.
                 uint recRefrTmo;
