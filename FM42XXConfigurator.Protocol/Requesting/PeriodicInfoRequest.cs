@@ -10,8 +10,7 @@ namespace FM42XXConfigurator.Protocol.Requesting
             {
                 // This is a fixed ".info" command followed by the request end token. It has no
                 // parameters.
-                string result = string.Format(Globalization.FormatProvider, ".info{0}", Constants.RequestPacketEndToken);
-                return result;
+                return string.Format(Globalization.FormatProvider, ".info{0}", Constants.RequestPacketEndToken);
             }
         }
 

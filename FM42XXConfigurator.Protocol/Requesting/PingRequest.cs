@@ -10,8 +10,7 @@ namespace FM42XXConfigurator.Protocol.Requesting {
 		/// </summary>
 		public string Request {
 			get {
-				string r = string.Format(Globalization.FormatProvider, ".id{0}", Constants.RequestPacketEndToken);
-				return r;
+				return string.Format(Globalization.FormatProvider, ".id{0}", Constants.RequestPacketEndToken);
 			}
 		}
 		#endregion

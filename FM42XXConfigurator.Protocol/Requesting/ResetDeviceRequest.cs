@@ -9,8 +9,7 @@ namespace FM42XXConfigurator.Protocol.Requesting
             get
             {
                 // This is a fixed ".reset" command followed by the request end token.
-                string result = string.Format(Globalization.FormatProvider, ".reset{0}", Constants.RequestPacketEndToken);
-                return result;
+                return string.Format(Globalization.FormatProvider, ".reset{0}", Constants.RequestPacketEndToken);
             }
         }
 
