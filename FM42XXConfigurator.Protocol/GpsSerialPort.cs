@@ -1462,10 +1462,10 @@ namespace FM42XXConfigurator.Protocol
         {
             // A one-character string holding the ASCII ACK byte, matched against text decoded with
             // the port encoding.
-            string ack = ASCIIEncoding.ASCII.GetString( new byte[] { 0x06 } );
+            string ack = ASCIIEncoding.ASCII.GetString( new byte[] { (byte)SpecialSymbols.ACK } );
             // The header packet and the end byte are each confirmed by ACK followed by 'C'. Data
             // packets and the closing packet need only the plain ACK.
-            string ackc = ASCIIEncoding.ASCII.GetString( new byte[] { 0x06, (byte)'C' } );
+            string ackc = ASCIIEncoding.ASCII.GetString( new byte[] { (byte)SpecialSymbols.ACK, (byte)'C' } );
             // Fallback test for boot mode: a run of 'C' characters one shorter than the boot-mode
             // timeout in whole seconds. A YModem receiver sends 'C' about once a second while it
             // waits, so a timeout of 10000 ms gives "CCCCCCCCC" (9). The timeout must be at least
@@ -1593,7 +1593,7 @@ namespace FM42XXConfigurator.Protocol
             _buffer.Clear();
             // This is a single control byte written as a string, so it goes through the port
             // encoding and not through the byte-array Write used for the packets.
-            _port.Write(ASCIIEncoding.ASCII.GetString(new byte[] { 0x04 }));
+            _port.Write(ASCIIEncoding.ASCII.GetString(new byte[] { (byte)SpecialSymbols.EOT }));
             Debug("--> Initiating transmission end");
 
             is_done = false;
