@@ -32,9 +32,9 @@ namespace FM42XXConfigurator.Common.YModem
 
             // Pads to a whole 1024-byte block with SUB bytes, so 1500 bytes becomes 2048 and every
             // data packet is full.
-            if ((fileLength % 1024) != 0)
+            if ((fileLength % Constants.DATA_BLOCK_LENGTH_1024) != 0)
             {
-                Array.Resize(ref bytes, fileLength + (1024 - (fileLength % 1024)));
+                Array.Resize(ref bytes, fileLength + (Constants.DATA_BLOCK_LENGTH_1024 - (fileLength % Constants.DATA_BLOCK_LENGTH_1024)));
 
                 for (int i = fileLength; i < bytes.Length; i++)
                 {
@@ -47,30 +47,30 @@ namespace FM42XXConfigurator.Common.YModem
             string header = String.Format("{0}\0{1}", Path.GetFileName(path), fileLength);
 
             byte[] headerBytes = Encoding.ASCII.GetBytes(header);
-            byte[] headerPacketData = new byte[128];
+            byte[] headerPacketData = new byte[Constants.DATA_BLOCK_LENGTH_128];
 
             // A name longer than the 128-byte buffer allows makes this copy throw.
             Array.Copy(headerBytes, headerPacketData, headerBytes.Length);
 
-            packets.Add(new Packet(0, 128, headerPacketData));
+            packets.Add(new Packet(0, Constants.DATA_BLOCK_LENGTH_128, headerPacketData));
 
             // Uses the length before padding, so 1500 bytes gives 2 packets; an empty file gives
             // only the header and closing packets.
-            int packetsCount = (fileLength / 1024) + ((fileLength % 1024) == 0 ? 0 : 1);
+            int packetsCount = (fileLength / Constants.DATA_BLOCK_LENGTH_1024) + ((fileLength % Constants.DATA_BLOCK_LENGTH_1024) == 0 ? 0 : 1);
 
             for (int i = 0; i < packetsCount; i++)
             {
-                byte[] da = new byte[1024];
-                Buffer.BlockCopy(bytes, i * 1024, da, 0, 1024);
+                byte[] da = new byte[Constants.DATA_BLOCK_LENGTH_1024];
+                Buffer.BlockCopy(bytes, i * Constants.DATA_BLOCK_LENGTH_1024, da, 0, Constants.DATA_BLOCK_LENGTH_1024);
 
                 // The byte cast wraps at 256, but the 261120-byte limit caps the count at 255
                 // packets.
-                packets.Add(new Packet((byte)(i + 1), 1024, da));
+                packets.Add(new Packet((byte)(i + 1), Constants.DATA_BLOCK_LENGTH_1024, da));
             }
 
-            byte[] endPacketData = new byte[128];
+            byte[] endPacketData = new byte[Constants.DATA_BLOCK_LENGTH_128];
 
-            packets.Add(new Packet(0, 128, endPacketData));
+            packets.Add(new Packet(0, Constants.DATA_BLOCK_LENGTH_128, endPacketData));
 
             return packets;
         }
