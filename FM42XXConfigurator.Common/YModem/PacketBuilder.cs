@@ -60,12 +60,12 @@ namespace FM42XXConfigurator.Common.YModem
 
             for (int i = 0; i < packetsCount; i++)
             {
-                byte[] da = new byte[Constants.DATA_BLOCK_LENGTH_1024];
-                Buffer.BlockCopy(bytes, i * Constants.DATA_BLOCK_LENGTH_1024, da, 0, Constants.DATA_BLOCK_LENGTH_1024);
+                byte[] packetData = new byte[Constants.DATA_BLOCK_LENGTH_1024];
+                Buffer.BlockCopy(bytes, i * Constants.DATA_BLOCK_LENGTH_1024, packetData, 0, Constants.DATA_BLOCK_LENGTH_1024);
 
                 // The byte cast wraps at 256, but the 261120-byte limit caps the count at 255
                 // packets.
-                packets.Add(new Packet((byte)(i + 1), Constants.DATA_BLOCK_LENGTH_1024, da));
+                packets.Add(new Packet((byte)(i + 1), Constants.DATA_BLOCK_LENGTH_1024, packetData));
             }
 
             byte[] endPacketData = new byte[Constants.DATA_BLOCK_LENGTH_128];
