@@ -16,8 +16,7 @@ namespace FM42XXConfigurator.Common
                 return null;
             }
 
-            var result = new WeekTime(weekDaysByte, timeBytes);
-            return result;
+            return new WeekTime(weekDaysByte, timeBytes);
         }
 
         /// <summary>
