@@ -102,7 +102,6 @@ namespace FirmwareUpdated.Protocol
         /// </summary>
         public void UpdatePortByFileName(string fileName)
         {
-            var ext = Path.GetExtension(fileName);
             if (Path.GetExtension(fileName).ToLower().Equals(".xim"))
             {
                 _port.BaudRate = GpsSerialPortConstants.FmbBaudrate;
@@ -380,8 +379,7 @@ namespace FirmwareUpdated.Protocol
                     {
                         try
                         {
-                            string CodeVer = Infostring[0];
-                            OnCodeVersionReceived(CodeVer);
+                            OnCodeVersionReceived(Infostring[0]);
                             break;
                         }
                         catch
@@ -420,8 +418,7 @@ namespace FirmwareUpdated.Protocol
                     {
                         try
                         {
-                            var imi = imeirespons.Response;
-                            OnImei(imi);
+                            OnImei(imeirespons.Response);
                             break;
                         }
                         catch
@@ -551,8 +548,7 @@ namespace FirmwareUpdated.Protocol
                 // read from stream (saved in buffer)
                 _port.Read(buf, 0, count);
                 // return character buffer as a string
-                string str = new string(buf);
-                return str;
+                return new string(buf);
             }
         }
 
@@ -879,7 +875,6 @@ namespace FirmwareUpdated.Protocol
 
         private void _port_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            var eventType = e.EventType;
         }
 
         private void _port_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)

@@ -9,10 +9,9 @@ namespace FirmwareUpdated.Protocol.Requesting
             get
             {
                 // Produces ".id" followed by LF. The device answers with an "ID:" line.
-                var ret = string.Format(Globalization.FormatProvider,
-                                        ".id{0}",
-                                        Constants.RequestPacketEndToken);
-                return ret;
+                return string.Format(Globalization.FormatProvider,
+                                     ".id{0}",
+                                     Constants.RequestPacketEndToken);
             }
         }
     }
