@@ -612,8 +612,8 @@ namespace FirmwareUpdated.Protocol
         /// </summary>
         private void SendFileInternal(byte[] fileD, string filename)
         {
-            string ACK = Encoding.ASCII.GetString(new byte[] { 6 });
-            string ACKC = Encoding.ASCII.GetString(new byte[] { 6, (byte)'C' });
+            string ACK = Encoding.ASCII.GetString(new byte[] { (byte)SpecialSymbols.ACK });
+            string ACKC = Encoding.ASCII.GetString(new byte[] { (byte)SpecialSymbols.ACK, (byte)'C' });
             // The bootloader signals readiness by repeating 'C'; four in a row is taken as
             // confirmation.
             string C = new string('C', 4);
@@ -726,7 +726,7 @@ namespace FirmwareUpdated.Protocol
                 }
             }
             ClearBuffer();
-            _port.Write(Encoding.ASCII.GetString(new byte[] { 4 }));
+            _port.Write(Encoding.ASCII.GetString(new byte[] { (byte)SpecialSymbols.EOT }));
             _log.Debug("--> Initiating transmission end");
             st = DateTime.Now;
             bool gotACK = false;
