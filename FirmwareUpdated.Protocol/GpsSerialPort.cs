@@ -782,7 +782,7 @@ namespace FirmwareUpdated.Protocol
         {
             switch (e.EventType)
             {
-                case EventType.Arrival:
+                case EventType.Insertion:
                     break;
                 case EventType.Removal:
                     if (CheckPortClosed())
