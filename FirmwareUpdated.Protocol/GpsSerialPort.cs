@@ -454,7 +454,7 @@ namespace FirmwareUpdated.Protocol
 
             string usefullString = "";
 
-            List<string> laikintas = new List<string>();
+            List<string> result = new List<string>();
 
             // Stays 0 when not looking for a test line; only a test line read sets the device type.
             int deviceType = 0;
@@ -501,25 +501,25 @@ namespace FirmwareUpdated.Protocol
                 usefullString = usefullString.Replace("tst:at_device_inf:", String.Empty);
                 usefullString = usefullString.Replace("tst:at_ver:", String.Empty);
 
-                // добавляем все что есть в массив laikintas
-                laikintas.AddRange(usefullString.Split(','));
+                // добавляем все что есть в массив result
+                result.AddRange(usefullString.Split(','));
 
                 switch (deviceType)
                 {
                     case 1:
-                        laikintas.Add("1");
+                        result.Add("1");
                         break;
                     case 2:
-                        laikintas.Add("2");
+                        result.Add("2");
                         break;
                     case 3:
-                        laikintas.Add("3");
+                        result.Add("3");
                         break;
                 }
             }
             else // если ничего не ищем, то засовываем все что есть
             {
-                laikintas.AddRange(lines);
+                result.AddRange(lines);
             }
 
             // A type 4 device keeps its type regardless of what the reply looked like, and a read
@@ -529,7 +529,7 @@ namespace FirmwareUpdated.Protocol
                 _deviceType = deviceType;
             }
 
-            return laikintas.ToArray();
+            return result.ToArray();
         }
 
         /// <summary>
