@@ -11,7 +11,7 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 	/// The designer gives a new instance 7 columns and 5 rows, matching the grid this constructor
 	/// fills.
 	/// </summary>
-	[Designer(typeof (_Designer))]
+	[Designer(typeof (SpecificNumbersUserControlDesigner))]
 	public class SpecificNumbersUserControl: TableLayoutPanel
 	{
 		private BindingSource _source;
@@ -132,7 +132,7 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 
 	}
 
-	class _Designer : ControlDesigner
+	class SpecificNumbersUserControlDesigner : ControlDesigner
 	{
 		public override void InitializeNewComponent(System.Collections.IDictionary defaultValues)
 		{
