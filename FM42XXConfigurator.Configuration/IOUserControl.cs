@@ -349,8 +349,7 @@ namespace FM42XXConfigurator.Configuration
                         canUserControl.Position = (byte)((Int32)iv - 2);
                         break;
                 }
-                // Fixed prefix, same figure as prefixSizeIOElements.
-                int size = 33;
+                int size = prefixSizeIOElements;
                 if (_bindingSource != null)
                 {
                     // Reads every row from the table rather than the combo labels, so elements not
