@@ -232,7 +232,7 @@ namespace FM42XXConfigurator.Configuration
             typeComboBox.Items.Clear();
             for (int i = 0; i < ioTypes.Length; i++)
             {
-                DataRow dr = ((DataTable)_profile.IO).Select("IOId=" + ioTypes[i].Value)[0];
+                DataRow dr = _profile.IO.Select("IOId=" + ioTypes[i].Value)[0];
                 // Assumes the Enable column holds a value that converts to IOEnableValue.
                 IOEnableValue iv = (IOEnableValue)Enum.ToObject(typeof(IOEnableValue), dr["Enable"]);
                 switch (iv)
@@ -346,7 +346,7 @@ namespace FM42XXConfigurator.Configuration
                     default:
                         typeComboBox.Items[sel] = (string.Format("{0} : {2} (default {1})", ioTypes[sel].Value, ioTypes[sel].Key, Resources.ResourceManager.GetString(string.Format("IOEnableValue_{0}", (Int32)iv))));
                         // Enable value minus 2 gives the CAN slot, e.g. value 5 selects slot 3.
-                        canUserControl.Position = (byte)((Int32)iv - 2);
+                        canUserControl.Position = (Int32)iv - 2;
                         break;
                 }
                 int size = prefixSizeIOElements;
@@ -356,7 +356,7 @@ namespace FM42XXConfigurator.Configuration
                     // shown are counted too.
                     for (int i = 0; i < ioTypes.Length; i++)
                     {
-                        DataRow dr = ((DataTable)_profile.IO).Select("IOId=" + ioTypes[i].Value)[0];
+                        DataRow dr = _profile.IO.Select("IOId=" + ioTypes[i].Value)[0];
                         IOEnableValue ive = (IOEnableValue)Enum.ToObject(typeof(IOEnableValue), dr["Enable"]);
                         if(ive==IOEnableValue.Enabled) 
                         {
@@ -376,7 +376,7 @@ namespace FM42XXConfigurator.Configuration
                                 // bytes.
                                 try
                                 {
-                                (caniind) = Convert.ToInt32(canstring);
+                                caniind = Convert.ToInt32(canstring);
                                 } catch { }
                                 if (caniind > -1)
                                 {
