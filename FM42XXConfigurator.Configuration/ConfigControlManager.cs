@@ -112,9 +112,7 @@ namespace FM42XXConfigurator.Configuration
         public Control GetControl(string qName)
         {
             // An unknown name, or an entry that is not a Control, gives null.
-            Control control = _configControlsTable[qName] as Control;
-
-            return control;
+            return _configControlsTable[qName] as Control;
         }
     }
 }

@@ -74,9 +74,8 @@ namespace FM42XXConfigurator.Configuration
 			
 			// This overload sets formatting off and the update mode in one call. The resulting
 			// Binding is then handed to SetBindingHandlers.
-			Binding binding = portNumericUpDown.DataBindings.Add("Text", this._bindingSource, "Port", false, 
-			                                                     DataSourceUpdateMode.OnPropertyChanged);
-			SetBindingHandlers(binding);
+			SetBindingHandlers(portNumericUpDown.DataBindings.Add("Text", this._bindingSource, "Port", false, 
+			                                                     DataSourceUpdateMode.OnPropertyChanged));
 		}
 		protected override void ClearDataBindings()
 		{

@@ -37,8 +37,7 @@ namespace FM42XXConfigurator.Configuration.ControlsEx
 
         public bool EndEdit()
         {
-            bool res = this.timeGridView.EndEdit();
-            return res;
+            return this.timeGridView.EndEdit();
         }
 
         private void daysCheckedListBox_ItemCheck(object sender, ItemCheckEventArgs e)
