@@ -13,7 +13,7 @@ namespace Jalterex.SMS.Pdu.Times
 		/// Encodes a relative validity period as a single octet: 0 to 143 count in 5-minute steps,
 		/// 144 to 167 in 30-minute steps, 168 to 196 in days, and 197 to 255 in weeks.
 		/// </summary>
-		public TimeRelativeFormat( byte time, byte type ) : base(null, 16) {
+		public TimeRelativeFormat( byte time, byte type ) : base(null, VP_field_present_relative_format) {
  
             byte[] data = null;
 
@@ -93,9 +93,9 @@ namespace Jalterex.SMS.Pdu.Times
 				return new TimeRelativeFormat((byte)57, REALATIVE_TYPE_WEEK);
 		}
 
-		public TimeRelativeFormat(byte[] data) :	base(data, 16) {}
+		public TimeRelativeFormat(byte[] data) :	base(data, VP_field_present_relative_format) {}
 
-		public TimeRelativeFormat(TimeRelativeFormat data) : base(data.getData(), 16) {}
+		public TimeRelativeFormat(TimeRelativeFormat data) : base(data.getData(), VP_field_present_relative_format) {}
 
 		public override string ToString() {
 				return "Relative format : " + getTime();	
