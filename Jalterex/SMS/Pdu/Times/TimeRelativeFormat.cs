@@ -90,7 +90,7 @@ namespace Jalterex.SMS.Pdu.Times
 			else if( minutes / 10080 + ( ( minutes % 10080 ) == 0 ? 0 : 1 ) < 58 )
                 return new TimeRelativeFormat((byte)(minutes / 10080 + ((minutes % 10080) == 0 ? 0 : 1)), REALATIVE_TYPE_WEEK);
 			else
-				return new TimeRelativeFormat((byte)57, REALATIVE_TYPE_WEEK);
+				return new TimeRelativeFormat(57, REALATIVE_TYPE_WEEK);
 		}
 
 		public TimeRelativeFormat(byte[] data) :	base(data, VP_field_present_relative_format) {}
