@@ -266,7 +266,7 @@ namespace Jalterex.SMS.Pdu
 
 
 			//perform the rounding
-			int Size = ((recipientPhoneNumberLength & 0xFF) >> 1) + (recipientPhoneNumberLength & 0x01);
+			int Size = ((recipientPhoneNumberLength & Pdu.OCTET_MASK) >> 1) + (recipientPhoneNumberLength & 0x01);
 			checkLength(data, init, Size);
 			recipientPhoneNumber = new byte[Size];
 			Array.Copy(data, init, recipientPhoneNumber, 0, Size);
@@ -313,16 +313,16 @@ namespace Jalterex.SMS.Pdu
 						switch (TPDataCodingScheme & 0x0C)
 						{
 							case 0x04:
-								TPUserData = new byte[(TPUserDataLength & 0xFF)];
+								TPUserData = new byte[(TPUserDataLength & Pdu.OCTET_MASK)];
 								break;
 							case 0x00:
 								// For the 7-bit alphabet every 8 septets pack into 7 bytes: 10
 								// characters give 1*7 + 2 = 9 bytes.
-								TPUserData = new byte[((TPUserDataLength & 0xFF) >> 3) * 7 + ((TPUserDataLength & 0xFF) & 0x07)];
+								TPUserData = new byte[((TPUserDataLength & Pdu.OCTET_MASK) >> 3) * 7 + ((TPUserDataLength & Pdu.OCTET_MASK) & 0x07)];
 								break;
 							case 0x08:
 								// UCS2 uses two bytes per character: 10 characters give 20 bytes.
-								TPUserData = new byte[(TPUserDataLength & 0xFF) << 1];
+								TPUserData = new byte[(TPUserDataLength & Pdu.OCTET_MASK) << 1];
 								break;
 							default:
 								throw new ArgumentOutOfRangeException("unknown alfabet");
@@ -363,7 +363,7 @@ namespace Jalterex.SMS.Pdu
 
 			// The low two header bits hold the message type; they are cleared and set to 2 after
 			// the flags so the flag bits are kept.
-			messageHeader = (byte)(((messageHeader & 0xFF) & 0xFC) + 2);
+			messageHeader = (byte)(((messageHeader & Pdu.OCTET_MASK) & 0xFC) + 2);
 		}
 
 		/// <summary>Gets even more detailed information about a failure</summary>
@@ -454,7 +454,7 @@ namespace Jalterex.SMS.Pdu
 			// The reference is masked with 0xFF so it prints in the range 0 to 255.
 			String str = "sms-status-report [number=" + getRecipientPhoneNumber() + " status="
 				+ getStatus() + " ";
-			str += "ref=" + (getMessageReference() & 0xFF) + " ";
+			str += "ref=" + (getMessageReference() & Pdu.OCTET_MASK) + " ";
 			str += parseDataCodingShemeByte(TPDataCodingScheme, TPUserDataLength, TPUserData);
 			str += "]";
 

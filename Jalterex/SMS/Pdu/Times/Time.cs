@@ -134,7 +134,7 @@ namespace Jalterex.SMS.Pdu.Times
         protected void initialize(byte year, byte month, byte day, byte hour, byte minute, byte second, byte timezone)
         {
             // Only two year digits fit, so 104 becomes 4.
-            year = (byte)((year & 0xFF) % 100);
+            year = (byte)((year & Pdu.OCTET_MASK) % 100);
             if (day > 31 || day < 1)
             {
                 throw new ArgumentOutOfRangeException("illeagal day");
