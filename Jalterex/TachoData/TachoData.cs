@@ -787,8 +787,8 @@ namespace Jalterex.TachoData
                         int eventFaultKey = reader.ReadByte();
                         int eventBeginTime = GetInt32(reader.ReadBytes(4));
                         int eventEndTime = GetInt32(reader.ReadBytes(4));
-                        DateTime eventBeginDate = epoch.AddSeconds((double)eventBeginTime);
-                        DateTime eventEndDate = epoch.AddSeconds((double)eventEndTime);
+                        DateTime eventBeginDate = epoch.AddSeconds(eventBeginTime);
+                        DateTime eventEndDate = epoch.AddSeconds(eventEndTime);
                         Countries eventVehicleRegNation = (Countries)reader.ReadByte();
                         reader.ReadByte();//eventVehicleRegNum;
 
@@ -881,8 +881,8 @@ namespace Jalterex.TachoData
 
                         int firstUseRawDate = GetInt32(reader.ReadBytes(4));
                         int lastUseRawDate = GetInt32(reader.ReadBytes(4));
-                        DateTime vehicleFirstUse = epoch.AddSeconds((double)firstUseRawDate);
-                        DateTime vehicleLastUse = epoch.AddSeconds((double)lastUseRawDate);
+                        DateTime vehicleFirstUse = epoch.AddSeconds(firstUseRawDate);
+                        DateTime vehicleLastUse = epoch.AddSeconds(lastUseRawDate);
 
                         Countries vehicleRegistrationNation = (Countries)reader.ReadByte();
                         string vehicleRegistrationNumber = GetString(reader.ReadBytes(14));
@@ -908,7 +908,7 @@ namespace Jalterex.TachoData
                         && (tagPrefix == 0x00))
                 {
                     byte newestDailyIndex = reader.ReadByte();
-                    CardPlaceDaily placesData = new CardPlaceDaily((int)newestDailyIndex);
+                    CardPlaceDaily placesData = new CardPlaceDaily(newestDailyIndex);
                     
 
                     int recordCount = (size - 1) / 10;
@@ -923,7 +923,7 @@ namespace Jalterex.TachoData
                         byte[] vehicleOdometerValue = reader.ReadBytes(3);
                         
                         int vehicleOdometerValueInt = (vehicleOdometerValue[0] << 16) + (vehicleOdometerValue[1] << 8) + vehicleOdometerValue[2];
-                        DateTime entryTime = epoch.AddSeconds((double)entryTimeRaw);
+                        DateTime entryTime = epoch.AddSeconds(entryTimeRaw);
                         placesData.CardPlaceRecords.Add(new CardPlaceRecord(entryTime, (int)entryTypeByteRaw, (int)dailyWorkPeriodCountryRaw, (int)dailyWorkPeriodRegionRaw, vehicleOdometerValueInt));
                     }
                     blocks.Add(placesData);
@@ -940,7 +940,7 @@ namespace Jalterex.TachoData
                     int sessionOpenVehicleRegNation = reader.ReadByte();
                     int sessionOpenVehicleRegNum = reader.ReadByte();
                     reader.ReadBytes(13);
-                    DateTime sOpenTime = epoch.AddSeconds((double)sessionOpenTime);
+                    DateTime sOpenTime = epoch.AddSeconds(sessionOpenTime);
                 }
                 #endregion
 
@@ -959,7 +959,7 @@ namespace Jalterex.TachoData
                     byte[] controlCardDriverCardNumberRaw = reader.ReadBytes(14);
                     byte[] controlCardVuDownloadCompanyLockInRaw = reader.ReadBytes(4);
                     byte controlCardVuDownloadCompanyLockOutRaw = reader.ReadByte();
-                    DateTime entryTime = epoch.AddSeconds((double)entryTimeRaw);
+                    DateTime entryTime = epoch.AddSeconds(entryTimeRaw);
                     ControlActivityData controlActivityData = new ControlActivityData(
                         controlType,
                         entryTime,
@@ -1031,7 +1031,7 @@ namespace Jalterex.TachoData
 
                     CardDrivingLicenseInfo drivingLicenseInfo = new CardDrivingLicenseInfo(
                         drivingLicenceIssuingAuthority,
-                        (int)drivingLicenceIssuingNation,
+                        drivingLicenceIssuingNation,
                         drivingLicenceNumber);
 
                     blocks.Add(drivingLicenseInfo);
@@ -1053,7 +1053,7 @@ namespace Jalterex.TachoData
                         //Brick_SpecificConditionRecord specificConditionRecords;
                         byte[] entryTime = reader.ReadBytes(4);
                         byte specificConditionType = reader.ReadByte();
-                        DateTime entryDate = epoch.AddSeconds((double)GetInt32(entryTime));
+                        DateTime entryDate = epoch.AddSeconds(GetInt32(entryTime));
                         specificConditions.SpecificConditionsRecords.Add(new SpecificConditionsRecord(entryDate, (int)specificConditionType));
                     }
 
