@@ -262,8 +262,8 @@ namespace Jalterex.TachoData
                 DateTime eventBeginTime = epoch.AddSeconds(GetInt32(memoryReader.ReadBytes(4)));
                 DateTime eventEndTime = epoch.AddSeconds(GetInt32(memoryReader.ReadBytes(4)));
                 string cardNumberDriverSlotBegin = GetString(memoryReader.ReadBytes(18));
-                string cardNumberDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
                 string cardNumberCoDriverSlotBegin = GetString(memoryReader.ReadBytes(18));
+                string cardNumberDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
                 string cardNumberCoDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
 
                 FaultRecord faultRecord = new FaultRecord(
@@ -272,8 +272,8 @@ namespace Jalterex.TachoData
                     eventBeginTime,
                     eventEndTime,
                     cardNumberDriverSlotBegin,
-                    cardNumberDriverSlotEnd,
                     cardNumberCoDriverSlotBegin,
+                    cardNumberDriverSlotEnd,
                     cardNumberCoDriverSlotEnd);
 
                 result.FaultkRecords.Add(faultRecord);
@@ -291,8 +291,8 @@ namespace Jalterex.TachoData
                 DateTime eventBeginTime = epoch.AddSeconds(GetInt32(memoryReader.ReadBytes(4)));
                 DateTime eventEndTime = epoch.AddSeconds(GetInt32(memoryReader.ReadBytes(4)));
                 string cardNumberDriverSlotBegin = GetString(memoryReader.ReadBytes(18));
-                string cardNumberDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
                 string cardNumberCoDriverSlotBegin = GetString(memoryReader.ReadBytes(18));
+                string cardNumberDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
                 string cardNumberCoDriverSlotEnd = GetString(memoryReader.ReadBytes(18));
                 byte simililarEventsNumber = memoryReader.ReadByte();
 
@@ -302,8 +302,8 @@ namespace Jalterex.TachoData
                     eventBeginTime,
                     eventEndTime,
                     cardNumberDriverSlotBegin,
-                    cardNumberDriverSlotEnd,
                     cardNumberCoDriverSlotBegin,
+                    cardNumberDriverSlotEnd,
                     cardNumberCoDriverSlotEnd,
                     simililarEventsNumber);
                 result.EventRecords.Add(eventRecord);
