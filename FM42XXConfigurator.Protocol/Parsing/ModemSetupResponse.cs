@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 namespace FM42XXConfigurator.Protocol.Parsing
 {
     /// <summary>
-    /// Implements a protocol <b>ParamtersSetResponse</b> structure.
+    /// Implements a protocol <b>ModemSetupResponse</b> structure.
     /// </summary>
     public class ModemSetupResponse : IResponsePacket
     {

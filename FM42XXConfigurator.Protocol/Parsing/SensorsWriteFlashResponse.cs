@@ -6,7 +6,7 @@ using Jalterex.Logging;
 namespace FM42XXConfigurator.Protocol.Parsing
 {
     /// <summary>
-    /// Implements a protocol <b>ParamtersSetResponse</b> structure.
+    /// Implements a protocol <b>SensorsWriteFlashResponse</b> structure.
     /// </summary>
     internal class SensorsWriteFlashResponse : IResponsePacket
     {

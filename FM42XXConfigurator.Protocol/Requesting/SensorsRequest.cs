@@ -2,8 +2,8 @@ using FM42XXConfigurator.Common;
 
 namespace FM42XXConfigurator.Protocol.Requesting {
     /// <summary>
-    /// Builds the request line that asks the device for sensor readings, either live or from its
-    /// stored RAM copy.
+    /// Builds the request line that asks the device for sensor readings, either from its flash or
+    /// from its RAM.
     /// </summary>
     internal class SensorsRequest : IRequestPacket {
 
