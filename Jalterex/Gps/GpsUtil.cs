@@ -29,8 +29,7 @@ namespace Jalterex.Gps
 		{
 			// Dividing before multiplying by pi keeps the result exact for common angles, e.g. 180
 			// gives exactly pi and 90 gives pi/2.
-			double val = d / 180.0 * Math.PI;
-			return val;
+			return d / 180.0 * Math.PI;
 		}
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace Jalterex.Gps
         /// <returns>degree</returns>
 		public static double Rad2Deg(double d)
 		{
-			double val = d * 180.0 / Math.PI;
-			return val;
+			return d * 180.0 / Math.PI;
 		}
 
         /// <summary>

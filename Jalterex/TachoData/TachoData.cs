@@ -1092,8 +1092,7 @@ namespace Jalterex.TachoData
                 Array.Reverse(bytes);
             }
 
-            int number = BitConverter.ToInt32(bytes, 0);
-            return number;
+            return BitConverter.ToInt32(bytes, 0);
         }
 
 
@@ -1104,8 +1103,7 @@ namespace Jalterex.TachoData
                 Array.Reverse(bytes);
             }
 
-            int number = BitConverter.ToInt16(bytes, 0);
-            return number;
+            return BitConverter.ToInt16(bytes, 0);
         }
 
         private static string GetString(byte[] bytes)
